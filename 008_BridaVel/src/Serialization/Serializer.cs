@@ -1,0 +1,97 @@
+using System.Runtime.Serialization;
+using System.IO;
+using System.IO.Compression;
+using System;
+using System.Xml;
+
+namespace BridaVel.Serialization
+{
+    /// <summary>
+    /// Round-trips through the binary serializer, so T must be serializable by
+    /// DataContractSerializer.
+    /// </summary>
+    public static class DeepCloningExtensions
+    {
+        /// <summary>
+        /// much more expensive than a shallow clone 
+        /// </summary>
+        public static T DeepClone<T> (this T obj)
+        {
+            using (MemoryStream stm = new MemoryStream())
+            {
+                Serializer.Serialize(obj, stm);
+                // Rewinds so the read starts at the first byte written.
+                stm.Position = 0;
+                return Serializer.Deserialize<T>(stm);
+            }
+        }
+
+    }
+    public static class Serializer
+    {
+        /// <summary>
+        /// Serializes to memory first, then deflates into the caller's stream.
+        /// </summary>
+        public static void SerializeAndCompress<Type>(Type obj, Stream outputStream)
+        {
+            using (MemoryStream stm = new MemoryStream())
+            {
+                Serialize(obj, stm);
+                stm.Position = 0;
+
+                // leaveOpen is true, so the caller's stream stays open after compression;
+                // disposing this wrapper flushes the last block.
+                using (DeflateStream cmpstm = new DeflateStream(outputStream, CompressionMode.Compress, true))
+                {
+                    stm.CopyTo(cmpstm);
+                }
+            }
+        }
+
+        public static byte[] SerializeAndCompress<Type>(Type obj)
+        {
+            using (MemoryStream outputStream = new MemoryStream())
+            {
+                SerializeAndCompress<Type>(obj, outputStream);
+                return outputStream.ToArray();
+            }
+        }
+
+        public static Type DecompressAndDeserialize<Type>(Stream inputStream)
+        {
+            using (MemoryStream stm = new MemoryStream())
+            {
+                // leaveOpen is true so the caller still owns inputStream; the whole output is
+                // buffered before deserializing.
+                using (DeflateStream cmpstm = new DeflateStream(inputStream, CompressionMode.Decompress, true))
+                {
+                    cmpstm.CopyTo(stm);
+                }
+                stm.Position = 0;
+                return Deserialize<Type>(stm);
+            }
+        }
+
+
+
+        public static void Serialize<Type>(Type obj, Stream outputStream)
+        {
+            // Binary XML with no dictionary or session; disposing the writer flushes it into
+            // outputStream.
+            using (XmlDictionaryWriter writer = XmlDictionaryWriter.CreateBinaryWriter(outputStream, null, null, false))
+            {
+                DataContractSerializer binFmt = new DataContractSerializer(typeof(Type));
+                binFmt.WriteObject(writer, obj);
+            }
+        }
+
+        public static Type Deserialize<Type>(Stream inputStream)
+        {
+            // Max quotas lift size limits on large or deeply nested payloads; the reader must
+            // match the binary writer used by Serialize.
+            XmlDictionaryReader reader = XmlDictionaryReader.CreateBinaryReader(inputStream, XmlDictionaryReaderQuotas.Max);
+            DataContractSerializer binFmt = new DataContractSerializer(typeof(Type));
+            return (Type)binFmt.ReadObject(reader);
+        }
+    }
+}

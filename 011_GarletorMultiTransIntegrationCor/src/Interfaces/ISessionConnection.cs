@@ -1,0 +1,13 @@
+using MultiTrans.SearchAPI;
+using MultiTrans.SearchAPI.CommonTypes;
+
+namespace Garletor.MultiTrans.Integration.Core.Interfaces
+{
+    /// <summary>
+    /// Adds the search API ClientSession to a connection.
+    /// </summary>
+    public interface ISessionConnection : IConnection
+    {
+        ClientSession ClientSession { get; }
+    }
+}
