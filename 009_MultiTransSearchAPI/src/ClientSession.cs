@@ -6,6 +6,8 @@ using BridaVel.Utilities.CSharp.Common.SecurityServices;
 using MultiTrans.SearchAPI.Helpers;
 using MultiTrans.SearchAPI.Languages;
 using MultiTrans.SearchAPI.SearchResources;
+using TermBase = MultiTrans.SearchAPI.SearchResources.TermBase;
+using TextBase = MultiTrans.SearchAPI.SearchResources.TextBase;
 using MultiTrans.SearchAPI.TermBases;
 using MultiTrans.SearchAPI.TMs;
 using MultiTrans.SearchAPI.WCF;
@@ -73,7 +75,7 @@ namespace MultiTrans.SearchAPI {
         /// error code no session is returned.
         /// </summary>
         public static ClientSessionResult Connect(string serverAddress, bool useHttps, string userName, string password) {
-            ClientSession clientSession = new ClientSession(serverAddress, useHttps ? ConnectionType.Https : ConnectionType.Http);
+            ClientSession clientSession = new ClientSession(serverAddress, useHttps ? ConnectionType.HTTPS : ConnectionType.HTTP);
             int errorCode = clientSession.Login(userName, password);
             if (errorCode != 0) {
                 return ClientSessionResult.Fail(errorCode);
@@ -85,7 +87,7 @@ namespace MultiTrans.SearchAPI {
         /// TCP connect: the address gets a per-service port appended and no service path is used.
         /// </summary>
         public static ClientSessionResult Connect(string serverAddress, string userName, string password) {
-            ClientSession clientSession = new ClientSession(serverAddress, ConnectionType.Tcp);
+            ClientSession clientSession = new ClientSession(serverAddress, ConnectionType.TCP);
             int errorCode = clientSession.Login(userName, password);
             if (errorCode != 0) {
                 return ClientSessionResult.Fail(errorCode);
@@ -282,14 +284,14 @@ namespace MultiTrans.SearchAPI {
         /// the address unchanged.
         /// </summary>
         private string GetServerUri(string address, ConnectionType connectionType, int tcpPort) {
-            if (connectionType != ConnectionType.Tcp) {
+            if (connectionType != ConnectionType.TCP) {
                 return address;
             }
             return $"{address}:{tcpPort}";
         }
 
         private string GetServicePath(string path, ConnectionType connectionType) {
-            if (connectionType == ConnectionType.Tcp) {
+            if (connectionType == ConnectionType.TCP) {
                 return null;
             }
             return path;

@@ -34,7 +34,7 @@ namespace BridaVel.BasicTypes.Search
 
         public override byte getSourceType()
         {
-            return (byte)SearchResultSourceType.RST_APM;
+            return SearchResultSource.APM;
         }
 
         public override Color getDefaultColor()

@@ -27,7 +27,7 @@ namespace BridaVel.BasicTypes.Search
 
         public override byte getSourceType()
         {
-            return (byte)SearchResultSourceType.RST_MT;
+            return SearchResultSource.MT;
         }
 
         public override Color getDefaultColor()

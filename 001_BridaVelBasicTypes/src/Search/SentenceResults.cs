@@ -17,7 +17,7 @@ namespace BridaVel.BasicTypes.Search
   /// </summary>
   [Serializable, KnownType(typeof(TermBaseResult)), KnownType(typeof(TextBaseResult)),
    KnownType(typeof(APMResult)), KnownType(typeof(MTResult)), ClassInterface(ClassInterfaceType.None)]
-  public class SentenceResults : IEnumerable
+  public class SentenceResults : IEnumerable<SearchResult>
   {
     public SentenceResults(ParagraphResults owner, int offset, int length, SegmentBounds segmentation, int numbersFound)
     {
@@ -53,9 +53,14 @@ namespace BridaVel.BasicTypes.Search
       return sourceWordCount > 0 && sourceNumberCount == sourceWordCount;
     }
 
-    public IEnumerator GetEnumerator()
+    public IEnumerator<SearchResult> GetEnumerator()
     {
       return results.GetEnumerator();
+    }
+
+    IEnumerator IEnumerable.GetEnumerator()
+    {
+      return GetEnumerator();
     }
 
     public SearchResult this[int index]

@@ -5,7 +5,7 @@ namespace BridaVel.BasicTypes.Translation
     /// </summary>
     public enum ModificationType
     {
-        None = 0,
+        NoChanges = 0,
 
         FullTranslation = 1,
 

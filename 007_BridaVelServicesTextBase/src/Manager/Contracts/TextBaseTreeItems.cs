@@ -33,7 +33,7 @@ namespace BridaVel.Services.TextBase.Manager.Contracts
             {
                 if (item.Path == path)
                     yield return item;
-                else if (item.FolderType == TextBaseFolderType.Folder)
+                else if (item.FolderType == TextBaseFolderType.FOLDER)
                 {
                     var folder = (TextBaseFolder) item;
 

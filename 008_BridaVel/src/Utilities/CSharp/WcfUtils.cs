@@ -56,7 +56,7 @@ namespace BridaVel.Utilities.CSharp {
 
 						////The below properties should be set to true to make the Lookup system work
 						tcpBinding.MaxReceivedMessageSize = Int32.MaxValue;
-						tcpBinding.ReliableSession.Enabled = false;
+						if (tcpBinding.ReliableSession != null) tcpBinding.ReliableSession.Enabled = false;
 						tcpBinding.ReaderQuotas.MaxStringContentLength = int.MaxValue;
 						tcpBinding.ReaderQuotas.MaxArrayLength = int.MaxValue;
 
@@ -430,7 +430,7 @@ namespace BridaVel.Utilities.CSharp {
             foreach (OperationDescription op in contract.Operations)
             {
                 DataContractSerializerOperationBehavior dataContractBehavior = 
-                    op.Behaviors[typeof(DataContractSerializerOperationBehavior)] as DataContractSerializerOperationBehavior;
+                    op.Behaviors.Find<DataContractSerializerOperationBehavior>();
 
                 if (dataContractBehavior != null)
                 {

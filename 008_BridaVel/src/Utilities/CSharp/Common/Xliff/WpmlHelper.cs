@@ -3,9 +3,7 @@ using System.IO;
 using System.Xml;
 
 using BridaVel.Utilities.CSharp.Common.Xliff.Enums;
-using BridaVel.Utilities.CSharp.Common.Xliff.Tags;
 using BridaVel.Utilities.CSharp.Common.Extensions;
-using BridaVel.Utilities.CSharp.Common.Xliff.XliffStructure;
 
 
 namespace BridaVel.Utilities.CSharp.Common.Xliff
