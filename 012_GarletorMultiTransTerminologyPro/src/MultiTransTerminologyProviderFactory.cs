@@ -39,7 +39,7 @@ namespace Garletor.MultiTrans.TerminologyProvider
         public MultiTransTerminologyProviderFactory()
         {
             var identityCache = new EncryptedDisk<Identity>(new IdentityLocator("MultiTransTerminologyProviderIdentityCredentials").GetPath());
-            _connection = new SessionConnection(identityCache, ConnectionType.TerminologyProvider);
+            _connection = new SessionConnection(identityCache, ConnectionType.Terminology);
             _terminologySettingsSerializer = new TerminologySettingsSerializer();
             _projectsController = GarletorTradosStudio.Application.GetController<ProjectsController>();
         }

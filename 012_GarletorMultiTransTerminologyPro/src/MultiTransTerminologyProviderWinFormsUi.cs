@@ -5,6 +5,8 @@ using System.Windows.Forms;
 using System.Windows.Interop;
 using Garletor.Desktop.IntegrationApi;
 using Garletor.Desktop.IntegrationApi.Extensions;
+using Garletor.MultiTrans.Integration.Core.Constants;
+using Garletor.MultiTrans.Integration.Core.Identity;
 using Garletor.MultiTrans.Integration.Core.Interfaces;
 using Garletor.MultiTrans.Integration.Core.Services.Providers;
 using Garletor.MultiTrans.Integration.Core.Services.Providers.Terminology;
@@ -98,7 +100,7 @@ namespace Garletor.MultiTrans.TerminologyProvider
         private ISessionConnection GetConnection()
         {
             var identityCache = new EncryptedDisk<Integration.Core.Identity.Identity>(new IdentityLocator("MultiTransTerminologyProviderIdentityCredentials").GetPath());
-            var connection = new SessionConnection(identityCache, ConnectionType.TerminologyProvider);
+            var connection = new SessionConnection(identityCache, ConnectionType.Terminology);
             return connection;
         }
 

@@ -36,7 +36,7 @@ namespace Garletor.MultiTrans.TranslationProvider
 			// other tools' caches.
 			var identityCache = new EncryptedDisk<Identity>(new IdentityLocator("MultiTransTranslationProviderIdentityCredentials").GetPath());
 
-			_connection = new SessionConnection(identityCache, ConnectionType.TranslationProvider);
+			_connection = new SessionConnection(identityCache, ConnectionType.Translation);
 		}
 
 		public ITranslationProvider TranslationProvider => _translationProvider;

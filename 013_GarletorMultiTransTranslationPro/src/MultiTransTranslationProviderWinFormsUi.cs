@@ -157,7 +157,7 @@ namespace Garletor.MultiTrans.TranslationProvider
         {
             // Each call builds a new connection over the same encrypted identity file, so sign-in
             // state is shared through that file, not through an object.
-            return new SessionConnection(new EncryptedDisk<Integration.Core.Identity.Identity>(new IdentityLocator("MultiTransTranslationProviderIdentityCredentials").GetPath()), Constants.ConnectionType.Cached);
+            return new SessionConnection(new EncryptedDisk<Integration.Core.Identity.Identity>(new IdentityLocator("MultiTransTranslationProviderIdentityCredentials").GetPath()), Constants.ConnectionType.Translation);
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using MultiTrans.SearchAPI.TermBases;
-using ServerMultiTransTermbase = MultiTrans.SearchAPI.TermBases.Termbase;
 
 namespace Garletor.MultiTrans.Integration.Core.Interfaces
 {

@@ -1,5 +1,4 @@
 using MultiTrans.SearchAPI;
-using MultiTrans.SearchAPI.CommonTypes;
 
 namespace Garletor.MultiTrans.Integration.Core.Interfaces
 {

@@ -2,6 +2,7 @@ using BridaVel.BasicTypes.Search;
 using BridaVel.Services.TextBase.Search.Contracts;
 using Garletor.LanguagePlatform.Core;
 using Garletor.LanguagePlatform.TranslationMemory;
+using SearchResult = Garletor.LanguagePlatform.TranslationMemory.SearchResult;
 
 namespace Garletor.MultiTrans.Integration.Core.Interfaces
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using BridaVel.SearchEngineInterface.Interfaces;
 using Garletor.Core.Globalization;
 using Garletor.MultiTrans.Integration.Core.Interfaces;
 using Garletor.MultiTrans.Integration.Core.Services.Providers.Terminology.Settings;

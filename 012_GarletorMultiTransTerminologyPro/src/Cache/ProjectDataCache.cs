@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using BridaVel.SearchEngineInterface.Interfaces;
 using NLog;
 using Garletor.MultiTrans.Integration.Core.Interfaces;
 

@@ -374,7 +374,7 @@ namespace Garletor.MultiTrans.TerminologyProvider.Verifier
             var identityPath = identityLocator.GetPath();
             var identity = new EncryptedDisk<Identity>(identityPath);
 
-            return new SessionConnection(identity, ConnectionType.TerminologyProvider);
+            return new SessionConnection(identity, ConnectionType.Terminology);
         }
 
         private void SetTerminologyService()

@@ -8,7 +8,6 @@ using System.ServiceModel.Channels;
 using System.Windows;
 using BridaVel.BasicTypes.Search;
 using BridaVel.Languages;
-using BridaVel.Services.TextBaseContracts;
 using MultiTrans.SearchAPI;
 using MultiTrans.SearchAPI.TermBases;
 using Newtonsoft.Json;

@@ -1,0 +1,46 @@
+// Stand-in for the Garletor Studio host API (the host is absent): global verifiers and their
+// settings pages.
+using System.Collections.Generic;
+using System.Drawing;
+using Garletor.Core.PluginFramework;
+using Garletor.FileTypeSupport.Framework.BilingualApi;
+using Garletor.FileTypeSupport.Framework.NativeApi;
+using Garletor.ProjectAutomation.Core;
+
+namespace Garletor.Verification.Api
+{
+    public sealed class GlobalVerifierAttribute : ExtensionAttribute
+    {
+        public GlobalVerifierAttribute(string id, string name, string description) : base(id, name, description)
+        {
+        }
+    }
+
+    public sealed class GlobalVerifierSettingsPageAttribute : ExtensionAttribute
+    {
+        public string HelpTopic { get; set; }
+    }
+
+    public interface IGlobalVerifier
+    {
+        string Name { get; }
+        string Description { get; }
+        Icon Icon { get; }
+        string SettingsId { get; }
+        string HelpTopic { get; }
+        IList<string> GetSettingsPageExtensionIds();
+    }
+
+    /// <summary>
+    /// A verifier the host runs over bilingual content: shared objects, then the message
+    /// reporter, then Initialize, the paragraph units and Complete.
+    /// </summary>
+    public interface IBilingualVerifier : IBilingualContentHandler
+    {
+        IDocumentItemFactory ItemFactory { get; set; }
+        IBilingualContentMessageReporter MessageReporter { get; set; }
+        bool Enabled { get; }
+        bool IsEnabled(IProject project);
+        void SetSharedObjects(ISharedObjects sharedObjects);
+    }
+}
