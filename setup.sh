@@ -10,7 +10,11 @@ fi
 # Certificate for the MultiTrans server stand-in (stubs/Server), which serves WCF on
 # https://localhost (port 443): a self-signed localhost certificate, bound to port 443 for Mono's
 # HttpListener and added to the user's Mono trust store so the client accepts it. Made once.
-if [ ! -f "$HOME/.config/.mono/httplistener/443.cer" ]; then
+if [ ! -f "${XDG_CONFIG_HOME:-$HOME/.config}/.mono/httplistener/443.cer" ]; then
+  if ! command -v openssl >/dev/null; then
+    $SUDO apt-get update
+    DEBIAN_FRONTEND=noninteractive $SUDO apt-get install -y openssl
+  fi
   CERT_TMP="$(mktemp -d)"
   openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=localhost \
     -addext "subjectAltName=DNS:localhost" -keyout "$CERT_TMP/k.pem" -out "$CERT_TMP/c.pem"
