@@ -72,6 +72,22 @@ namespace Garletor.MultiTrans.TerminologyProvider
             LogManager.GetCurrentClassLogger().Info("Plugin started");
         }
 
+        /// <summary>
+        /// The host's main window when it is open, otherwise null.
+        /// </summary>
+        internal static System.Windows.Forms.Form GetActiveForm()
+        {
+            foreach (System.Windows.Forms.Form openForm in System.Windows.Forms.Application.OpenForms)
+            {
+                if (string.Compare(openForm.Name, "StudioWindowForm", StringComparison.InvariantCultureIgnoreCase) == 0)
+                {
+                    return openForm;
+                }
+            }
+
+            return null;
+        }
+
         private static void OnConnectionNotificationEvent(IConnectionNotificationEvent connectionNotificationEvent)
         {
             // Events without a user name are ignored, so an empty notification never clears

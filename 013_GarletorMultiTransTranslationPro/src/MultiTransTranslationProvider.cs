@@ -170,9 +170,10 @@ namespace Garletor.MultiTrans.TranslationProvider
 
 		public string SerializeState()
 		{
-			// The state stored by the host is the project's settings group, not the constructor's
-			// state string.
-			return JsonConvert.SerializeObject(GetSettings());
+			// The state stored by the host is the project's TM choice, in the shape
+			// GetDefaultOptions reads back, not the constructor's state string.
+			var settings = GetSettings();
+			return JsonConvert.SerializeObject(new TranslationProviderState { TextBaseIds = settings.TextBases.Value?.ToArray(), TeamServerIds = settings.TeamServers.Value?.ToArray() });
 		}
 
 		public void LoadState(string translationProviderState)

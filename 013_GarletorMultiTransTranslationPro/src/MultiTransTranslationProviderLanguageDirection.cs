@@ -74,8 +74,8 @@ namespace Garletor.MultiTrans.TranslationProvider
                 return null;
             }
 
-            // Reverse lookup is routed through the concordance path, which swaps the session
-            // languages for the duration of the search.
+            // Reverse lookup and target concordance are routed through the concordance path, which
+            // swaps the session languages for the duration of the search.
             return IsConcordanceSearch(settings)
                 ? GetConcordanceResults(settings, segment)
                 : GetSearchResults(settings, segment);
@@ -178,7 +178,7 @@ namespace Garletor.MultiTrans.TranslationProvider
 
         private bool IsConcordanceSearch(SearchSettings settings)
         {
-            return settings.Mode == SearchMode.ConcordanceSearch || settings.Mode == SearchMode.ReverseLookup;
+            return settings.Mode == SearchMode.ConcordanceSearch || settings.Mode == SearchMode.TargetConcordanceSearch || settings.Mode == SearchMode.ReverseLookup;
         }
 
         private SearchResults GetSearchResults(SearchSettings settings, Segment segment)
@@ -214,9 +214,10 @@ namespace Garletor.MultiTrans.TranslationProvider
             var results = new SearchResults { SourceSegment = segment.Duplicate() };
             try
             {
-                // The client session holds one language pair at a time; reverse lookup swaps it
-                // here, and the finally block restores the forward pair even if the search throws.
-                if (settings.Mode == SearchMode.ReverseLookup)
+                // The client session holds one language pair at a time; reverse lookup and target
+                // concordance (text in the target language) swap it here, and the finally block
+                // restores the forward pair even if the search throws.
+                if (settings.Mode == SearchMode.ReverseLookup || settings.Mode == SearchMode.TargetConcordanceSearch)
                 {
                     SetLanguages(new LanguagePair(_languagePair.TargetCulture, _languagePair.SourceCulture));
                 }
@@ -239,7 +240,7 @@ namespace Garletor.MultiTrans.TranslationProvider
             }
             finally
             {
-                if (settings.Mode == SearchMode.ReverseLookup)
+                if (settings.Mode == SearchMode.ReverseLookup || settings.Mode == SearchMode.TargetConcordanceSearch)
                 {
                     SetLanguages(_languagePair);
                 }

@@ -33,7 +33,7 @@ namespace Garletor.Desktop.IntegrationApi
         {
             _instances[typeof(IStudioEventAggregator)] = new StudioEventAggregator();
             PluginManager.DefaultPluginRegistry.InstanceFactory =
-                type => typeof(AbstractController).IsAssignableFrom(type) ? GetInstance(type) : Activator.CreateInstance(type, true);
+                type => typeof(AbstractController).IsAssignableFrom(type) || typeof(AbstractAction).IsAssignableFrom(type) ? GetInstance(type) : Activator.CreateInstance(type, true);
 
             var events = GetService<IStudioEventAggregator>();
             events.GetEvent<ExecuteExternalJobEvent>().Subscribe(e => e.Job.Execute());
@@ -48,6 +48,11 @@ namespace Garletor.Desktop.IntegrationApi
         /// Runs the action as its button or menu item would.
         /// </summary>
         public void ExecuteAction<T>() where T : AbstractAction => ((T)GetInstance(typeof(T))).Run();
+
+        /// <summary>
+        /// Runs the action of the type found through the registry, as its button or menu item would.
+        /// </summary>
+        public void ExecuteAction(Type actionType) => ((AbstractAction)GetInstance(actionType)).Run();
 
         private object GetInstance(Type type)
         {

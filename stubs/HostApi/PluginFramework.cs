@@ -95,7 +95,11 @@ namespace Garletor.Core.PluginFramework
         {
             var plugin = new Plugin(assembly);
             Plugins.Add(plugin);
-            foreach (var type in assembly.GetTypes())
+            // Under Mono the plug-ins' WPF types do not load; the others are still registered.
+            Type[] types;
+            try { types = assembly.GetTypes(); }
+            catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
+            foreach (var type in types)
             {
                 foreach (ExtensionAttribute attribute in type.GetCustomAttributes(typeof(ExtensionAttribute), false))
                 {

@@ -145,7 +145,7 @@ namespace MultiTrans.Server
             }
             var bytes = File.ReadAllBytes(path);
             response.ContentType = "application/octet-stream";
-            response.AddHeader("Content-Disposition", "attachment; filename=" + Path.GetFileName(path));
+            response.AddHeader("Content-Disposition", "attachment; filename=\"" + Path.GetFileName(path) + "\"");
             response.ContentLength64 = bytes.Length;
             response.OutputStream.Write(bytes, 0, bytes.Length);
             response.Close();

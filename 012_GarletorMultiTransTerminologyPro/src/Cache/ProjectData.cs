@@ -147,9 +147,9 @@ namespace Garletor.MultiTrans.TerminologyProvider.Cache
 
     private void SetLanguages(IMultiTransTerminologyProvider provider)
     {
-      // Languages are copied only while the provider reports none. A provider that already has
-      // them leaves this object's languages unset.
-      if (!provider.HasLanguages)
+      // Languages are copied only when the provider has them. A provider without them leaves
+      // this object's languages unset.
+      if (provider.HasLanguages)
       {
         SetProjectLanguages(provider.SourceLanguage, provider.TargetLanguages);
       }

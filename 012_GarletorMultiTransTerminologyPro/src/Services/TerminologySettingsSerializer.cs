@@ -32,7 +32,8 @@ namespace Garletor.MultiTrans.TerminologyProvider.Services
 
         public Uri SaveSettingsToUri(Uri originalUriTemplate, ProjectTermbase projectTermbase)
         {
-            string serializedSettings    = JsonConvert.SerializeObject(projectTermbase);
+            // Written as a one-element list, the shape RetrieveSettingFromUri reads back.
+            string serializedSettings    = JsonConvert.SerializeObject(new List<ProjectTermbase> { projectTermbase });
             string base64EncodedSettings = Convert.ToBase64String(Encoding.UTF8.GetBytes(serializedSettings));
 
             UriBuilder uriBuilder     = new UriBuilder(originalUriTemplate);

@@ -14,6 +14,7 @@ using Garletor.MultiTrans.Integration.Core.Interfaces;
 using Garletor.MultiTrans.Integration.Core.Services.Providers;
 using Garletor.MultiTrans.Integration.Core.Services.Providers.Terminology;
 using Garletor.MultiTrans.Integration.Core.Services.Providers.Terminology.Settings;
+using Garletor.MultiTrans.TerminologyProvider.Core;
 using Garletor.MultiTrans.TerminologyProvider.Model;
 using Garletor.MultiTrans.TerminologyProvider.Services;
 using Garletor.MultiTrans.TerminologyProvider.Verifier.Service;

@@ -346,10 +346,9 @@ namespace Garletor.MultiTrans.TranslationProvider.Services
 							}
 
 							var foundFullWordEnd = true;
-							// The following character is checked only when at least two characters
-							// follow the match, so a match ending one character before the end is
-							// accepted.
-							if (indexOf + substrLength + 1 < text.Value.Length)
+							// The following character is checked whenever the match does not end
+							// the element.
+							if (indexOf + substrLength < text.Value.Length)
 							{
 								var twoCharsAhead = Convert.ToChar(text.Value.Substring(indexOf + substrLength, 1));
 								if (!char.IsWhiteSpace(twoCharsAhead) && !char.IsPunctuation(twoCharsAhead))
@@ -406,6 +405,12 @@ namespace Garletor.MultiTrans.TranslationProvider.Services
 						.LastIndexOf(lastWordLastChar, StringComparison.InvariantCultureIgnoreCase));
 				}
 			}
+		}
+
+		private static BridaVel.BasicTypes.Search.DocumentResult GetConcreteResult(BridaVel.BasicTypes.Search.SearchResult searchResult)
+		{
+			// Only document hits (text base and TM results) carry the matched source and tag score.
+			return searchResult as BridaVel.BasicTypes.Search.DocumentResult;
 		}
 
 		private int CalculateScore(dynamic concreteResult, CultureInfo sourceSegmentCultureInfo)

@@ -180,7 +180,7 @@ namespace Garletor.MultiTrans.Integration.Core.Services.Workflow
 
                     // The server-supplied file name can hold relative segments or a rooted path,
                     // so the combined path is checked before anything is written.
-                    var fullFileName = System.IO.Path.Combine(folder, httpResponse.Content?.Headers.ContentDisposition.FileName);
+                    var fullFileName = System.IO.Path.Combine(folder, httpResponse.Content?.Headers.ContentDisposition.FileName.Trim('"'));
                     if (!IsInsideFolder(folder, fullFileName))
                     {
                         return new SimpleBooleanCallResponse(false, StringResources.GenericError);

@@ -1,0 +1,13 @@
+namespace Garletor.MultiTrans.TranslationProvider.View
+{
+    /// <summary>
+    /// Interaction logic for OptionsView.xaml
+    /// </summary>
+    public partial class OptionsView
+    {
+        public OptionsView()
+        {
+            InitializeComponent();
+        }
+    }
+}
