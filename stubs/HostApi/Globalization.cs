@@ -24,10 +24,6 @@ namespace Garletor.Core.Globalization
             }
         }
 
-        public Language(CultureInfo culture) : this(culture.Name)
-        {
-        }
-
         public string IsoAbbreviation { get; }
 
         [JsonIgnore]

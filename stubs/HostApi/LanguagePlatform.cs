@@ -140,8 +140,6 @@ namespace Garletor.LanguagePlatform.TranslationMemory
     public class SearchSettings
     {
         public SearchMode Mode { get; set; }
-        public int MaxResults { get; set; }
-        public int MinScore { get; set; }
     }
 
     public enum TranslationUnitOrigin
