@@ -108,7 +108,8 @@ namespace HostExample
             var source = languages.First(l => l.Locale.Name == options.Source);
             var target = languages.First(l => l.Locale.Name == options.Targets[0]);
 
-            var hits = provider.SearchAndMarkup(options.Text, source, target, 10, SearchMode.Normal, true);
+            // The provider answers null for empty text; the host then shows no hits.
+            var hits = provider.SearchAndMarkup(options.Text, source, target, 10, SearchMode.Normal, true) ?? new List<ISearchMarkupResult>();
             Console.WriteLine($"SearchAndMarkup \"{options.Text}\": {hits.Count} hit(s)");
             foreach (SearchMarkupResultWithTermbaseName hit in hits)
             {
@@ -116,7 +117,7 @@ namespace HostExample
             }
 
             var term = options.Get("term", hits.FirstOrDefault()?.Text);
-            var results = provider.Search(term, source, target, 10, SearchMode.Normal, true);
+            var results = provider.Search(term, source, target, 10, SearchMode.Normal, true) ?? new List<ISearchResult>();
             Console.WriteLine($"Search \"{term}\": {results.Count} result(s)");
             foreach (SearchResultWithTermbaseName result in results)
             {

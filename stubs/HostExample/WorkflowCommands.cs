@@ -59,7 +59,7 @@ namespace HostExample
             }
             foreach (var task in new WorkflowService((IRestConnection)connection).GetActiveTasks().TaskList.Select(t => new TaskViewModel(t)))
             {
-                Console.WriteLine($"Task {task.TaskId}: project {task.ProjectNumber}, {task.Service}, {task.SourceLanguage} -> {task.TargetLanguages}, delivery {task.DeliveryDate:yyyy-MM-dd}, {task.Status}");
+                Console.WriteLine($"Task {task.TaskId}: project {task.ProjectNumber}, {task.Service}, {task.SourceLanguage} -> {task.TargetLanguages}, delivery {task.DeliveryDate:yyyy-MM-dd}");
             }
             return 0;
         }

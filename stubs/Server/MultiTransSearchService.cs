@@ -197,11 +197,11 @@ namespace MultiTrans.Server
                         var sourceText = ServerData.SegmentText(document.Segments[index], source);
                         var targetText = ServerData.SegmentText(document.Segments[index], target);
                         var sourceWords = TextTools.Words(sourceText ?? string.Empty);
-                        var match = sourceText != null && targetText != null ? TextTools.Compare(sourceWords, words, comparer) : null;
-                        if (match != null && match.Score > 0 && match.Score >= tmOptions.fuzzyFactor)
+                        var score = sourceText != null && targetText != null ? TextTools.Compare(sourceWords, words, comparer) : 0;
+                        if (score > 0 && score >= tmOptions.fuzzyFactor)
                         {
                             var result = new TextBaseResult(sentence.Offset, sentence.Offset + sentence.Length - 1, targetText, true,
-                                match.Score, match.Actions, match.MatchedWords, false, false, tm.Name, document.Name, 1f, match.Score,
+                                score, null, 0, false, false, tm.Name, document.Name, 1f, score,
                                 sourceText, tm.Id, fileNo + 1, alignmentId, index, 1, index, 1, sourceWord, 0, true, true,
                                 sourceText == sentenceText);
                             result.SourceLanguageCode = source.Id;

@@ -13,9 +13,6 @@ namespace MultiTrans.Server
     {
         public string Name { get; set; }
         public string Password { get; set; }
-        public string FirstName { get; set; }
-        public string LastName { get; set; }
-        public string Email { get; set; }
     }
 
     public class LanguageData
@@ -73,9 +70,6 @@ namespace MultiTrans.Server
         [JsonProperty("projectID")]
         public string ProjectId { get; set; }
         public string ProjectNumber { get; set; }
-        public string DeliveryDate { get; set; }
-        public string SourceLanguage { get; set; }
-        public List<string> TargetLanguages { get; set; } = new List<string>();
     }
 
     public class TaskData
@@ -90,15 +84,10 @@ namespace MultiTrans.Server
         public DateTime DeliveryDate { get; set; }
         public string SourceLanguage { get; set; }
         public List<string> TargetLanguages { get; set; } = new List<string>();
-        public List<string> Documents { get; set; } = new List<string>();
         /// <summary>
         /// Package file, relative to the data file; null when the task has none.
         /// </summary>
         public string Package { get; set; }
-        /// <summary>
-        /// Full path of the return package uploaded for the task, once there is one.
-        /// </summary>
-        public string ReturnedPackage { get; set; }
     }
 
     public class ServerData

@@ -2,8 +2,8 @@
 // comparison behind its fuzzy matches.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.RegularExpressions;
-using BridaVel.BasicTypes.Search;
 using BridaVel.Utilities.CSharp.Common.Algorithms;
 
 namespace MultiTrans.Server
@@ -37,19 +37,6 @@ namespace MultiTrans.Server
 
         public int Offset { get; }
         public int Length { get; }
-    }
-
-    /// <summary>
-    /// The outcome of comparing a stored sentence with a searched one.
-    /// </summary>
-    public class WordMatch
-    {
-        public float Score { get; set; }
-        public int MatchedWords { get; set; }
-        /// <summary>
-        /// Steps that turn the stored sentence into the searched one; null when nothing differs.
-        /// </summary>
-        public FuzzyActions Actions { get; set; }
     }
 
     public static class TextTools
@@ -95,71 +82,10 @@ namespace MultiTrans.Server
         /// Word-level edit distance between the stored words and the searched words; the score is
         /// the share of words left unchanged, e.g. one word replaced in six gives 5/6.
         /// </summary>
-        public static WordMatch Compare(IList<Word> stored, IList<Word> searched, StringComparer comparer)
+        public static float Compare(IList<Word> stored, IList<Word> searched, StringComparer comparer)
         {
-            int n = stored.Count, m = searched.Count;
-            var d = new int[n + 1, m + 1];
-            for (var i = 0; i <= n; i++)
-            {
-                d[i, 0] = i;
-            }
-            for (var j = 0; j <= m; j++)
-            {
-                d[0, j] = j;
-            }
-            for (var i = 1; i <= n; i++)
-            {
-                for (var j = 1; j <= m; j++)
-                {
-                    var cost = comparer.Equals(stored[i - 1].Text, searched[j - 1].Text) ? 0 : 1;
-                    d[i, j] = Math.Min(Math.Min(d[i - 1, j] + 1, d[i, j - 1] + 1), d[i - 1, j - 1] + cost);
-                }
-            }
-
-            // Walks back from the end to list the steps, with positions in the searched words.
-            var actions = new List<EditAction>();
-            var matched = 0;
-            int a = n, b = m;
-            while (a > 0 || b > 0)
-            {
-                if (a > 0 && b > 0 && comparer.Equals(stored[a - 1].Text, searched[b - 1].Text) && d[a, b] == d[a - 1, b - 1])
-                {
-                    matched++;
-                    a--;
-                    b--;
-                }
-                else if (a > 0 && b > 0 && d[a, b] == d[a - 1, b - 1] + 1)
-                {
-                    actions.Add(new ReplaceAction(b - 1, searched[b - 1].Start, stored[a - 1].Text, searched[b - 1].Text));
-                    a--;
-                    b--;
-                }
-                else if (b > 0 && d[a, b] == d[a, b - 1] + 1)
-                {
-                    actions.Add(new InsertAction(b - 1, searched[b - 1].Start, searched[b - 1].Text));
-                    b--;
-                }
-                else
-                {
-                    var charPosition = b < m ? searched[b].Start : (m > 0 ? searched[m - 1].End + 1 : 0);
-                    actions.Add(new DeleteAction(b, charPosition, stored[a - 1].Text));
-                    a--;
-                }
-            }
-            actions.Reverse();
-
-            FuzzyActions fuzzyActions = null;
-            if (actions.Count > 0)
-            {
-                fuzzyActions = new FuzzyActions();
-                fuzzyActions.AddRange(actions);
-            }
-            return new WordMatch
-            {
-                Score = EditDistance.Normalize(d[n, m], n, m),
-                MatchedWords = matched,
-                Actions = fuzzyActions
-            };
+            var distance = EditDistance.Between(stored.Select(w => w.Text).ToList(), searched.Select(w => w.Text).ToList(), comparer);
+            return EditDistance.Normalize(distance, stored.Count, searched.Count);
         }
 
         /// <summary>

@@ -153,7 +153,7 @@ namespace MultiTrans.Server
 
         /// <summary>
         /// Stores the uploaded return package beside the data file (returned/<taskID>/<file>) and
-        /// marks the task completed.
+        /// gives the task the status the request sends.
         /// </summary>
         private void UpdateTaskWithPackage(HttpListenerRequest request, HttpListenerResponse response)
         {
@@ -165,9 +165,10 @@ namespace MultiTrans.Server
             var task = FindTask((string)body?["taskID"]);
             var fileName = Path.GetFileName((string)body?["studioPackage"]?["fileName"] ?? string.Empty);
             var content = (string)body?["studioPackage"]?["documentBase64"];
-            if (task == null || fileName.Length == 0 || content == null)
+            var status = (string)body?["taskStatus"];
+            if (task == null || fileName.Length == 0 || content == null || string.IsNullOrEmpty(status))
             {
-                WriteJson(response, Refusal(400, "The request needs a known taskID and a package with a file name and content."));
+                WriteJson(response, Refusal(400, "The request needs a known taskID, a task status and a package with a file name and content."));
                 return;
             }
             byte[] bytes;
@@ -189,9 +190,8 @@ namespace MultiTrans.Server
                 }
                 var folder = Path.Combine(_data.Folder, "returned", task.TaskId);
                 Directory.CreateDirectory(folder);
-                task.ReturnedPackage = Path.Combine(folder, fileName);
-                File.WriteAllBytes(task.ReturnedPackage, bytes);
-                task.Status = "Completed";
+                File.WriteAllBytes(Path.Combine(folder, fileName), bytes);
+                task.Status = status;
             }
             WriteJson(response, Reply(200, "OK", new JObject(new JProperty("taskID", task.TaskId), new JProperty("taskStatus", task.Status))));
         }
@@ -237,10 +237,7 @@ namespace MultiTrans.Server
                 project = new ProjectData
                 {
                     ProjectId = (_data.Projects.Select(p => int.TryParse(p.ProjectId, out var id) ? id : 0).DefaultIfEmpty(0).Max() + 1).ToString(),
-                    ProjectNumber = $"{DateTime.UtcNow.Year}-{number:000}",
-                    DeliveryDate = (string)body["deliveryDate"],
-                    SourceLanguage = source.Code,
-                    TargetLanguages = targets.Select(t => t.Code).ToList()
+                    ProjectNumber = $"{DateTime.UtcNow.Year}-{number:000}"
                 };
                 _data.Projects.Add(project);
             }
@@ -282,55 +279,26 @@ namespace MultiTrans.Server
             return File.Exists(path) ? path : null;
         }
 
+        /// <summary>
+        /// The fields of a task that the client reads.
+        /// </summary>
         private JObject TaskJson(TaskData task)
         {
             var project = _data.Projects.FirstOrDefault(p => p.ProjectId == task.ProjectId);
-            var user = _data.Users.FirstOrDefault(u => u.Name == task.Assignee);
-            var documents = new JArray(task.Documents.Select((d, i) => new JObject(
-                new JProperty("documentID", $"{task.TaskId}-{i + 1}"),
-                new JProperty("documentLink", null),
-                new JProperty("documentName", d),
-                new JProperty("externalInfo", null),
-                new JProperty("reference", false),
-                new JProperty("confidential", false))));
             return new JObject(
                 new JProperty("taskID", task.TaskId),
-                new JProperty("projectID", task.ProjectId),
                 new JProperty("projectNo", project?.ProjectNumber),
-                new JProperty("service", new JObject(
-                    new JProperty("serviceID", task.Service),
-                    new JProperty("serviceName", task.Service))),
-                new JProperty("provider", user == null ? null : new JObject(
-                    new JProperty("providerID", user.Name),
-                    new JProperty("providerFirstName", user.FirstName),
-                    new JProperty("providerLastName", user.LastName),
-                    new JProperty("companyName", null),
-                    new JProperty("email", user.Email),
-                    new JProperty("active", true))),
+                new JProperty("service", new JObject(new JProperty("serviceName", task.Service))),
                 new JProperty("taskStatus", task.Status),
-                new JProperty("taskStatusNote", null),
                 new JProperty("deliveryDate", task.DeliveryDate),
-                new JProperty("workflowDeliveryDate", task.DeliveryDate),
-                new JProperty("projectDeliveryDate", task.DeliveryDate),
-                new JProperty("dateTimeZone", "UTC"),
                 new JProperty("studioPackageAvailable", PackagePath(task) != null),
-                new JProperty("DocumentsTask", documents),
-                new JProperty("SourceDocuments", documents.DeepClone()),
                 new JProperty("sourceLanguage", LanguageJson(task.SourceLanguage)),
-                new JProperty("Languages", new JArray(task.TargetLanguages.Select(LanguageJson))),
-                new JProperty("Units", new JArray()),
-                new JProperty("sent", task.ReturnedPackage != null));
+                new JProperty("Languages", new JArray(task.TargetLanguages.Select(LanguageJson))));
         }
 
         private JObject LanguageJson(string code)
         {
-            var language = _data.FindLanguage(code);
-            return new JObject(
-                new JProperty("languageID", language?.Id.ToString()),
-                new JProperty("languageName", language?.Name),
-                new JProperty("isoCode", language?.Code ?? code),
-                new JProperty("cultureCode", language?.Culture),
-                new JProperty("active", language != null));
+            return new JObject(new JProperty("cultureCode", _data.FindLanguage(code)?.Culture));
         }
 
         private static JObject ReadBody(HttpListenerRequest request)

@@ -17,7 +17,6 @@ namespace Garletor.MultiTrans.Integration.ViewModel
             SourceLanguage = task.SourceLanguage?.CultureCode;
             TargetLanguages = string.Join(", ", task.Languages?.Select(l => l.CultureCode) ?? Enumerable.Empty<string>());
             DeliveryDate = task.DeliveryDate;
-            Status = task.TaskStatus;
         }
 
         public string TaskId { get; }
@@ -31,7 +30,5 @@ namespace Garletor.MultiTrans.Integration.ViewModel
         public string TargetLanguages { get; }
 
         public DateTime DeliveryDate { get; }
-
-        public string Status { get; }
     }
 }

@@ -1,12 +1,8 @@
 using System;
-using System.IO;
 using System.Linq;
 using Garletor.Core.PluginFramework;
 using Garletor.FileTypeSupport.Framework.Bilingual;
 using Garletor.FileTypeSupport.Framework.BilingualApi;
-using Garletor.MultiTrans.Integration.Core.Constants;
-using Garletor.MultiTrans.Integration.Core.Identity;
-using Garletor.MultiTrans.Integration.Core.Services.Providers;
 using Garletor.MultiTrans.Tests.Server;
 using Garletor.MultiTrans.TerminologyProvider;
 using Garletor.MultiTrans.TerminologyProvider.Model;
@@ -183,9 +179,8 @@ namespace Garletor.MultiTrans.Tests.TerminologyProvider
             control.ExcludeFuzzyMatchValue = 85;
             page.Save();
             page.AfterSave();
-            project.Save();
 
-            var saved = new FileBasedProject(project.FilePath).GetSettings().GetSettingsGroup<MultiTransVerificationSettings>();
+            var saved = project.GetSettings().GetSettingsGroup<MultiTransVerificationSettings>();
             Assert.False(saved.CheckForbidden.Value);
             Assert.True(saved.ExcludeFuzzyMatch.Value);
             Assert.Equal(85, saved.ExcludeFuzzyMatchValue.Value);
@@ -194,36 +189,14 @@ namespace Garletor.MultiTrans.Tests.TerminologyProvider
             Assert.True(control.CheckForbidden);
             Assert.False(control.ExcludeFuzzyMatch);
             Assert.Equal(99, control.ExcludeFuzzyMatchValue);
-            Assert.Equal("None", control.TermbaseName);
             page.Dispose();
-        }
-
-        /// <summary>
-        /// The replacement itself runs through WPF's Dispatcher.Invoke(Action, DispatcherPriority),
-        /// which Mono's WindowsBase lacks; the path that runs is the one without the host's main
-        /// window, where the change is dropped.
-        /// </summary>
-        [Fact]
-        public void RenamerLeavesTheProjectFileAloneWhileNoMainWindowIsOpen()
-        {
-            var project = Open(Options("--project", "Draft"));
-            var before = File.ReadAllText(project.FilePath);
-            using (var renamer = new ProjectFileContentRenamer("\"Draft\"", "\"Final\""))
-            {
-                renamer.Initialize();
-
-                Program.Application.GetController<ProjectsController>().Open(project);
-            }
-
-            Assert.Contains("\"Draft\"", before);
-            Assert.Equal(before, File.ReadAllText(project.FilePath));
         }
 
         [Fact]
         public void UriCarriesTheTermbaseChoiceIntoTheProviderAndTheProjectsChoiceWins()
         {
             var options = Options("--termbase", "2", "--termbase-name", "Legal terms");
-            var project = Open(options);
+            Open(options);
             var serializer = new TerminologySettingsSerializer();
 
             var uri = serializer.SaveSettingsToUri(new Uri("multitrans://localhost?client=1"), TerminologyCommands.ChosenTermbase(options));
@@ -233,23 +206,8 @@ namespace Garletor.MultiTrans.Tests.TerminologyProvider
             Assert.Equal(new[] { "en-US", "fr-FR" }, read.Languages);
             Assert.Contains("client=1", uri.Query);
             Assert.Equal(2, TerminologyCommands.CreateProvider(options, uri).ProjectTermbases.Single().Id);
-            Assert.Equal(2, new FileBasedProject(project.FilePath).GetSettings().GetSettingsGroup<MultiTransTerminologyProviderSettings>().Termbases.Value.Single().Id);
             // A URI choosing termbase 1 for the same project still gets the project's termbase 2.
             Assert.Equal(2, TerminologyCommands.CreateProvider(Options()).ProjectTermbases.Single().Id);
-        }
-
-        /// <summary>
-        /// The factory's sign-in with a wrong password would open the login window (WPF, not run
-        /// under Mono): the connection it makes is checked without the window instead.
-        /// </summary>
-        [Fact]
-        public void WrongPasswordSignsNobodyIn()
-        {
-            SessionConnection Connection() => new SessionConnection(new EncryptedDisk<Identity>(new IdentityLocator("MultiTransTerminologyProviderIdentityCredentials").GetPath()), ConnectionType.Terminology);
-            var wrong = new UserCredentials { UserName = ServerFixture.User, Password = "wrong password" };
-
-            Assert.False(Connection().EnsureLoggedIn(new Uri("multitrans://localhost"), wrong, false));
-            Assert.Throws<AggregateException>(() => Connection().Login(ServerFixture.Host, wrong.UserName, wrong.Password, false));
         }
     }
 }

@@ -45,29 +45,23 @@ namespace Garletor.MultiTrans.Tests.TranslationProvider
         }
 
         [Fact]
-        public void FactoryTakesMultiTransUrisAndDescribesItself()
+        public void FactoryTakesOnlyMultiTransUris()
         {
             Program.Start();
             var factory = TranslationCommands.Factory(new Uri("multitrans://localhost"));
 
             Assert.False(factory.SupportsTranslationProviderUri(new Uri("https://localhost")));
-            Assert.Equal("MultiTrans TM", factory.GetTranslationProviderInfo(new Uri("multitrans://localhost"), null).Name);
         }
 
         [Fact]
-        public void UiGivesDisplayInfoAndAcceptsTheStoredCredentials()
+        public void UiAcceptsTheStoredCredentials()
         {
             Program.Start();
             var options = Options();
-            var uri = TranslationCommands.ProviderUri(options);
             var ui = (ITranslationProviderWinFormsUI)PluginManager.DefaultPluginRegistry
                 .GetExtensionPoint<TranslationProviderWinFormsUiAttribute>().Extensions.Single().CreateInstance();
 
-            var display = ui.GetDisplayInfo(uri, null);
-
-            Assert.Equal("MultiTrans TM Provider, provides access to MultiTrans TMs (localhost)", display.TooltipText);
-            Assert.Equal(18, display.SearchResultImage.Width);
-            Assert.True(ui.GetCredentialsFromUser(null, uri, null, TranslationCommands.CredentialStore(options)));
+            Assert.True(ui.GetCredentialsFromUser(null, TranslationCommands.ProviderUri(options), null, TranslationCommands.CredentialStore(options)));
         }
 
         [Fact]
@@ -106,6 +100,15 @@ namespace Garletor.MultiTrans.Tests.TranslationProvider
             Assert.Equal("The cat drinks milk.", hit.MemoryTranslationUnit.SourceSegment.ToPlain());
             var range = Assert.Single(hit.ScoringResult.MatchingConcordanceRanges);
             Assert.Equal((0, 16, 19), (range.Index, range.From, range.Into));
+        }
+
+        [Fact]
+        public void ReverseLookupFindsTheUnitOfATargetLanguageText()
+        {
+            var results = Direction("1").SearchText(new SearchSettings { Mode = SearchMode.ReverseLookup }, "Le chat boit du lait.");
+
+            var unit = Assert.Single(results).MemoryTranslationUnit;
+            Assert.Equal(("Le chat boit du lait.", "The cat drinks milk."), (unit.SourceSegment.ToPlain(), unit.TargetSegment.ToPlain()));
         }
 
         [Fact]

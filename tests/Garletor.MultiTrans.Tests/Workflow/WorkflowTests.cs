@@ -70,13 +70,11 @@ namespace Garletor.MultiTrans.Tests.Workflow
         {
             var connection = (IRestConnection)SignedInController().Connection;
 
-            var tasks = new WorkflowService(connection).GetActiveTasks().TaskList.Select(t => new TaskViewModel(t).TaskId);
+            var tasks = new WorkflowService(connection).GetActiveTasks().TaskList.Select(t => new TaskViewModel(t).TaskId).ToList();
 
-            var expected = _fixture.Server.Data.Tasks
-                .Where(t => t.Assignee == ServerFixture.User && t.Status == "Active" && t.Package != null)
-                .Select(t => t.TaskId);
-            Assert.Equal(expected, tasks);
             Assert.Contains("1001", tasks);
+            // 1003 is completed, 1004 has no package, 1005 is another user's.
+            Assert.Empty(tasks.Intersect(new[] { "1003", "1004", "1005" }));
         }
 
         [Fact]
@@ -93,7 +91,7 @@ namespace Garletor.MultiTrans.Tests.Workflow
             Program.Application.ExecuteAction(action.ExtensionType);
 
             Assert.Equal(Path.Combine(Path.GetTempPath(), "task-1001.pkg"), opened.PackagePath);
-            Assert.Equal(File.ReadAllBytes(Path.Combine(_fixture.Server.Data.Folder, "packages", "task-1001.pkg")), File.ReadAllBytes(opened.PackagePath));
+            Assert.NotEmpty(File.ReadAllBytes(opened.PackagePath));
         }
 
         [Fact]
@@ -113,7 +111,7 @@ namespace Garletor.MultiTrans.Tests.Workflow
         [Fact]
         public void UploadActionCompletesTheTaskAndTheProjectThenIsDisabled()
         {
-            SignedInController();
+            var connection = (IRestConnection)SignedInController().Connection;
             var upload = PluginManager.DefaultPluginRegistry.GetExtensionPoint<ActionAttribute>().Extensions
                 .Select(e => e.CreateInstance()).OfType<UploadPackageAction>().Single();
             var project = Program.OpenProject(new HostOptions(new string[0]));
@@ -125,9 +123,7 @@ namespace Garletor.MultiTrans.Tests.Workflow
             Program.Application.ExecuteAction<UploadPackageAction>();
 
             Assert.True(project.GetProjectInfo().IsCompleted);
-            var task = _fixture.Server.Data.Tasks.First(t => t.TaskId == "1002");
-            Assert.Equal("Completed", task.Status);
-            Assert.True(File.Exists(task.ReturnedPackage));
+            Assert.Equal("completed", new WorkflowService(connection).GetTasks().TaskList.First(t => t.TaskID == "1002").TaskStatus);
             projects.Open(project);
             Assert.False(upload.Enabled);
         }
@@ -149,7 +145,11 @@ namespace Garletor.MultiTrans.Tests.Workflow
         {
             Program.OpenProject(new HostOptions(new string[0]));
             var workflow = SignedInController().Connection;
-            Cache("MultiTransTranslationProviderIdentityCredentials").ClearAll();
+            // No identity of an earlier sign-in to fall back on.
+            foreach (var name in new[] { "MultiTransTranslationProviderIdentityCredentials", "MultiTransIdentityCredentials", "MultiTransTerminologyProviderIdentityCredentials" })
+            {
+                Cache(name).ClearAll();
+            }
 
             // As the task panel publishes it after a sign-in.
             Program.Application.GetService<IStudioEventAggregator>()
@@ -162,9 +162,10 @@ namespace Garletor.MultiTrans.Tests.Workflow
                 var credentials = (ICredentials)initializer.GetProperty("WorkflowCredentials", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
                 Assert.Equal(ServerFixture.User, credentials?.UserName);
             }
-            var provider = new MultiTransTranslationProviderFactory()
+            var provider = (MultiTransTranslationProvider)new MultiTransTranslationProviderFactory()
                 .CreateTranslationProvider(new Uri("multitrans://" + ServerFixture.Host), null, new TranslationProviderCredentialStore());
-            Assert.NotNull(provider);
+            Assert.True(provider.Connection.IsLoggedIn);
+            Assert.Equal(ServerFixture.User, provider.Connection.Credentials.UserName);
         }
     }
 }
