@@ -103,8 +103,6 @@ namespace Garletor.Desktop.IntegrationApi
     /// </summary>
     public abstract class AbstractViewController : AbstractController
     {
-        public Control ContentControl => GetContentControl();
-
         protected abstract Control GetContentControl();
     }
 
@@ -136,7 +134,6 @@ namespace Garletor.Desktop.IntegrationApi
     public enum DisplayType
     {
         Default,
-        Normal,
         Large
     }
 }
@@ -149,7 +146,6 @@ namespace Garletor.Desktop.IntegrationApi.Extensions
 
     public sealed class ViewAttribute : ExtensionAttribute
     {
-        public Type LocationByType { get; set; }
     }
 
     public sealed class ActionAttribute : ExtensionAttribute
@@ -163,23 +159,15 @@ namespace Garletor.Desktop.IntegrationApi.Extensions
     {
         public ActionLayoutAttribute(Type locationType, int zIndex)
         {
-            LocationType = locationType;
-            ZIndex = zIndex;
         }
 
         public ActionLayoutAttribute(Type locationType, int zIndex, DisplayType displayType, string name, bool isSeparator)
             : this(locationType, zIndex)
         {
             DisplayType = displayType;
-            Name = name;
-            IsSeparator = isSeparator;
         }
 
-        public Type LocationType { get; }
-        public int ZIndex { get; }
         public DisplayType DisplayType { get; set; }
-        public string Name { get; set; }
-        public bool IsSeparator { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
@@ -187,10 +175,7 @@ namespace Garletor.Desktop.IntegrationApi.Extensions
     {
         public ShortcutAttribute(Keys shortcut)
         {
-            Shortcut = shortcut;
         }
-
-        public Keys Shortcut { get; }
     }
 
     public sealed class RibbonGroupAttribute : ExtensionAttribute
@@ -273,10 +258,7 @@ namespace Garletor.Desktop.IntegrationApi.Jobs
     /// </summary>
     public interface IExternalJobWithProgress
     {
-        string JobName { get; }
         object JobData { get; set; }
-        event EventHandler<JobProgressArgs> ProgressReported;
         void Execute();
-        void JobCanceled(object sender, EventArgs e);
     }
 }

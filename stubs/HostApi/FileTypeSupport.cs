@@ -11,7 +11,6 @@ namespace Garletor.FileTypeSupport.Framework.NativeApi
 {
     public enum ErrorLevel
     {
-        Unspecified,
         Note,
         Warning,
         Error
@@ -57,14 +56,7 @@ namespace Garletor.FileTypeSupport.Framework.BilingualApi
 {
     public interface IMarkupDataVisitor
     {
-        void VisitCommentMarker(ICommentMarker commentMarker);
-        void VisitLocationMarker(ILocationMarker location);
-        void VisitLockedContent(ILockedContent lockedContent);
-        void VisitOtherMarker(IOtherMarker marker);
-        void VisitPlaceholderTag(IPlaceholderTag tag);
-        void VisitRevisionMarker(IRevisionMarker revisionMarker);
         void VisitSegment(ISegment segment);
-        void VisitTagPair(ITagPair tagPair);
         void VisitText(IText text);
     }
 
@@ -109,11 +101,9 @@ namespace Garletor.FileTypeSupport.Framework.BilingualApi
     public enum RevisionType
     {
         Insert,
-        Delete,
         Unchanged,
         FeedbackComment,
-        FeedbackAdded,
-        FeedbackDeleted
+        FeedbackAdded
     }
 
     public interface IRevisionProperties
@@ -179,7 +169,6 @@ namespace Garletor.FileTypeSupport.Framework.BilingualApi
     public interface IBilingualContentHandler
     {
         void Initialize(IDocumentProperties documentInfo);
-        void SetFileProperties(IFileProperties fileInfo);
         void ProcessParagraphUnit(IParagraphUnit paragraphUnit);
         void FileComplete();
         void Complete();
@@ -209,13 +198,6 @@ namespace Garletor.FileTypeSupport.Framework.Bilingual
         public SegmentId Id { get; set; }
         public bool IsLocked { get; set; }
         public ITranslationOrigin TranslationOrigin { get; set; }
-    }
-
-    public class TranslationOrigin : ITranslationOrigin
-    {
-        public byte MatchPercent { get; set; }
-        public string OriginType { get; set; }
-        public ITranslationOrigin OriginBeforeAdaptation { get; set; }
     }
 
     public class Segment : List<IAbstractMarkupData>, ISegment

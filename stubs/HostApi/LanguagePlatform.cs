@@ -107,10 +107,7 @@ namespace Garletor.LanguagePlatform.Core.Tokenization
     {
         protected Token(string text)
         {
-            Text = text;
         }
-
-        public string Text { get; }
 
         public SegmentRange Span { get; set; }
     }
@@ -130,8 +127,6 @@ namespace Garletor.LanguagePlatform.TranslationMemory
     public enum SearchMode
     {
         NormalSearch,
-        ExactSearch,
-        FullSearch,
         ConcordanceSearch,
         TargetConcordanceSearch,
         ReverseLookup
@@ -144,21 +139,14 @@ namespace Garletor.LanguagePlatform.TranslationMemory
 
     public enum TranslationUnitOrigin
     {
-        Unknown,
-        TM,
-        MachineTranslation
+        TM
     }
 
     public class PersistentObjectToken
     {
         public PersistentObjectToken(int id, Guid guid)
         {
-            Id = id;
-            Guid = guid;
         }
-
-        public int Id { get; }
-        public Guid Guid { get; }
     }
 
     public class TranslationUnit
@@ -196,8 +184,6 @@ namespace Garletor.LanguagePlatform.TranslationMemory
         public Segment SourceSegment { get; set; }
 
         public int Count => _results.Count;
-
-        public SearchResult this[int index] => _results[index];
 
         public void Add(SearchResult result)
         {

@@ -43,12 +43,10 @@ namespace Garletor.Core.PluginFramework
     {
         internal Plugin(Assembly assembly)
         {
-            Assembly = assembly;
             Id = new PluginId(assembly.GetName().Name);
         }
 
         public PluginId Id { get; }
-        public Assembly Assembly { get; }
     }
 
     public class Extension

@@ -35,7 +35,6 @@ namespace Garletor.ProjectAutomation.Core
     public class TranslationProviderReference
     {
         public Uri Uri { get; set; }
-        public string State { get; set; }
         public bool Enabled { get; set; } = true;
     }
 
@@ -51,13 +50,10 @@ namespace Garletor.ProjectAutomation.Core
 
     public interface IProject
     {
-        string FilePath { get; }
         ProjectInfo GetProjectInfo();
         ISettingsBundle GetSettings();
         void UpdateSettings(ISettingsBundle settings);
         TermbaseConfiguration GetTermbaseConfiguration();
-        TranslationProviderConfiguration GetTranslationProviderConfiguration();
-        void Save();
     }
 }
 

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
-using System.Windows.Forms;
 
 namespace Garletor.Terminology.TerminologyProvider.Core
 {
@@ -16,8 +15,6 @@ namespace Garletor.Terminology.TerminologyProvider.Core
 
     public interface IDefinitionLanguage : ILanguage
     {
-        bool IsBidirectional { get; }
-        bool TargetOnly { get; }
     }
 
     public class DefinitionLanguage : IDefinitionLanguage
@@ -31,7 +28,6 @@ namespace Garletor.Terminology.TerminologyProvider.Core
     public interface IDescriptiveField
     {
         string Label { get; }
-        bool Mandatory { get; }
     }
 
     public class DescriptiveField : IDescriptiveField
@@ -43,7 +39,6 @@ namespace Garletor.Terminology.TerminologyProvider.Core
     public interface IDefinition
     {
         IList<IDescriptiveField> DescriptiveFields { get; }
-        IList<IDefinitionLanguage> Languages { get; }
     }
 
     public class Definition : IDefinition
@@ -51,17 +46,13 @@ namespace Garletor.Terminology.TerminologyProvider.Core
         public Definition(IEnumerable<IDescriptiveField> descriptiveFields, IEnumerable<IDefinitionLanguage> languages)
         {
             DescriptiveFields = new List<IDescriptiveField>(descriptiveFields);
-            Languages = new List<IDefinitionLanguage>(languages);
         }
 
         public IList<IDescriptiveField> DescriptiveFields { get; }
-        public IList<IDefinitionLanguage> Languages { get; }
     }
 
     public interface IEntryField
     {
-        string Name { get; }
-        string Value { get; }
     }
 
     public interface IEntryTransaction
@@ -81,16 +72,12 @@ namespace Garletor.Terminology.TerminologyProvider.Core
     public interface IEntry
     {
         int Id { get; }
-        IList<IEntryTransaction> Transactions { get; }
-        IList<IEntryField> Fields { get; }
         IList<IEntryLanguage> Languages { get; }
     }
 
     public interface IEntryLanguage : ILanguage
     {
         bool IsSource { get; }
-        IEntry ParentEntry { get; }
-        IList<IEntryField> Fields { get; }
         IList<IEntryTerm> Terms { get; }
     }
 
@@ -99,8 +86,6 @@ namespace Garletor.Terminology.TerminologyProvider.Core
         public string Name { get; set; }
         public CultureInfo Locale { get; set; }
         public bool IsSource { get; set; }
-        public IEntry ParentEntry { get; set; }
-        public IList<IEntryField> Fields { get; set; } = new List<IEntryField>();
         public IList<IEntryTerm> Terms { get; set; } = new List<IEntryTerm>();
     }
 
@@ -119,21 +104,16 @@ namespace Garletor.Terminology.TerminologyProvider.Core
     public interface ISearchResult
     {
         int Id { get; }
-        ILanguage Language { get; }
-        int Score { get; }
         string Text { get; }
     }
 
     public interface ISearchMarkupResult : ISearchResult
     {
-        IList<IMarkupPosition> Positions { get; }
     }
 
     public enum SearchMode
     {
-        Normal,
-        Fuzzy,
-        FullText
+        Normal
     }
 }
 
@@ -155,14 +135,6 @@ namespace Garletor.Terminology.TerminologyProvider.Core
 
     public interface ITerminologyProvider
     {
-        Uri Uri { get; }
-        string Name { get; }
-        string Description { get; }
-        IDefinition Definition { get; }
-        IEntry GetEntry(int id);
-        IEntry GetEntry(int id, IEnumerable<ILanguage> languages);
-        IList<ILanguage> GetLanguages();
-        IList<ISearchResult> Search(string text, ILanguage source, ILanguage target, int maxResultsCount, SearchMode mode, bool targetRequired);
     }
 
     public abstract class AbstractTerminologyProvider : ITerminologyProvider
@@ -179,7 +151,6 @@ namespace Garletor.Terminology.TerminologyProvider.Core
 
     public interface ITerminologyMarkupProvider
     {
-        IList<ISearchMarkupResult> SearchAndMarkup(string text, ILanguage source, ILanguage target, int maxResultsCount, SearchMode mode, bool targetRequired);
     }
 
     public class TerminologyProviderCredential
@@ -187,11 +158,9 @@ namespace Garletor.Terminology.TerminologyProvider.Core
         public TerminologyProviderCredential(string credentialString, bool persist)
         {
             CredentialString = credentialString;
-            Persist = persist;
         }
 
         public string CredentialString { get; }
-        public bool Persist { get; }
     }
 
     public interface ITerminologyProviderCredentialStore
@@ -226,12 +195,8 @@ namespace Garletor.Terminology.TerminologyProvider.Core
 
     public interface ITerminologyProviderWinFormsUI
     {
-        string TypeName { get; }
         string TypeDescription { get; }
         bool SupportsEditing { get; }
-        bool SupportsTerminologyProviderUri(Uri terminologyProviderUri);
-        ITerminologyProvider[] Browse(IWin32Window owner, ITerminologyProviderCredentialStore credentialStore);
-        bool Edit(IWin32Window owner, ITerminologyProvider terminologyProvider);
         TerminologyProviderDisplayInfo GetDisplayInfo(Uri terminologyProviderUri);
     }
 
@@ -239,25 +204,10 @@ namespace Garletor.Terminology.TerminologyProvider.Core
     {
         public EntryEventArgs(IEntry entry)
         {
-            Entry = entry;
         }
-
-        public IEntry Entry { get; }
     }
 
     public interface ITerminologyProviderViewerWinFormsUI
     {
-        Control Control { get; }
-        bool Initialized { get; }
-        IEntry SelectedTerm { get; set; }
-        event EventHandler TermChanged;
-        event EventHandler<EntryEventArgs> SelectedTermChanged;
-        bool SupportsTerminologyProviderUri(Uri terminologyProviderUri);
-        void Initialize(ITerminologyProvider terminologyProvider, CultureInfo source, CultureInfo target);
-        void Release();
-        void JumpToTerm(IEntry entry);
-        void AddTerm(string source, string target);
-        void EditTerm(IEntry term);
-        void AddAndEditTerm(IEntry term, string source, string target);
     }
 }

@@ -13,9 +13,7 @@ namespace Garletor.LanguagePlatform.TranslationMemoryApi
 {
     public enum TranslationMethod
     {
-        TranslationMemory,
-        MachineTranslation,
-        Other
+        MachineTranslation
     }
 
     public sealed class TranslationProviderFactoryAttribute : ExtensionAttribute
@@ -64,11 +62,9 @@ namespace Garletor.LanguagePlatform.TranslationMemoryApi
         public TranslationProviderCredential(string credential, bool persist)
         {
             Credential = credential;
-            Persist = persist;
         }
 
         public string Credential { get; }
-        public bool Persist { get; }
     }
 
     public interface ITranslationProviderCredentialStore
@@ -93,53 +89,14 @@ namespace Garletor.LanguagePlatform.TranslationMemoryApi
     public interface ITranslationProvider
     {
         Uri Uri { get; }
-        string Name { get; }
-        ProviderStatusInfo StatusInfo { get; }
-        bool SupportsTaggedInput { get; }
-        bool SupportsSearchForTranslationUnits { get; }
-        bool SupportsMultipleResults { get; }
-        bool SupportsFilters { get; }
-        bool SupportsPenalties { get; }
-        bool SupportsStructureContext { get; }
-        bool SupportsDocumentSearches { get; }
-        bool SupportsUpdate { get; }
-        bool SupportsPlaceables { get; }
-        bool SupportsTranslation { get; }
-        bool SupportsFuzzySearch { get; }
-        bool SupportsConcordanceSearch { get; }
-        bool SupportsSourceConcordanceSearch { get; }
-        bool SupportsTargetConcordanceSearch { get; }
-        bool SupportsScoring { get; }
-        bool SupportsWordCounts { get; }
-        TranslationMethod TranslationMethod { get; }
-        bool IsReadOnly { get; }
-        bool SupportsLanguageDirection(LanguagePair languageDirection);
-        ITranslationProviderLanguageDirection GetLanguageDirection(LanguagePair languageDirection);
-        string SerializeState();
-        void LoadState(string translationProviderState);
-        void RefreshStatusInfo();
     }
 
     public interface ITranslationProviderLanguageDirection
     {
-        ITranslationProvider TranslationProvider { get; }
         CultureInfo SourceLanguage { get; }
         CultureInfo TargetLanguage { get; }
-        bool CanReverseLanguageDirection { get; }
         SearchResults SearchSegment(SearchSettings settings, Segment segment);
-        SearchResults[] SearchSegments(SearchSettings settings, Segment[] segments);
-        SearchResults[] SearchSegmentsMasked(SearchSettings settings, Segment[] segments, bool[] mask);
         SearchResults SearchText(SearchSettings settings, string segment);
-        SearchResults SearchTranslationUnit(SearchSettings settings, TranslationUnit translationUnit);
-        SearchResults[] SearchTranslationUnits(SearchSettings settings, TranslationUnit[] translationUnits);
-        SearchResults[] SearchTranslationUnitsMasked(SearchSettings settings, TranslationUnit[] translationUnits, bool[] mask);
-        ImportResult AddTranslationUnit(TranslationUnit translationUnit, ImportSettings settings);
-        ImportResult[] AddTranslationUnits(TranslationUnit[] translationUnits, ImportSettings settings);
-        ImportResult[] AddOrUpdateTranslationUnits(TranslationUnit[] translationUnits, int[] previousTranslationHashes, ImportSettings settings);
-        ImportResult[] AddTranslationUnitsMasked(TranslationUnit[] translationUnits, ImportSettings settings, bool[] mask);
-        ImportResult[] AddOrUpdateTranslationUnitsMasked(TranslationUnit[] translationUnits, int[] previousTranslationHashes, ImportSettings settings, bool[] mask);
-        ImportResult UpdateTranslationUnit(TranslationUnit translationUnit);
-        ImportResult[] UpdateTranslationUnits(TranslationUnit[] translationUnits);
     }
 
     public interface ITranslationProviderFactory
@@ -154,8 +111,6 @@ namespace Garletor.LanguagePlatform.TranslationMemoryApi
         string TypeName { get; }
         string TypeDescription { get; }
         bool SupportsEditing { get; }
-        ITranslationProvider[] Browse(IWin32Window owner, LanguagePair[] languagePairs, ITranslationProviderCredentialStore credentialStore);
-        bool Edit(IWin32Window owner, ITranslationProvider translationProvider, LanguagePair[] languagePairs, ITranslationProviderCredentialStore credentialStore);
         bool GetCredentialsFromUser(IWin32Window owner, Uri translationProviderUri, string translationProviderState, ITranslationProviderCredentialStore credentialStore);
         TranslationProviderDisplayInfo GetDisplayInfo(Uri translationProviderUri, string translationProviderState);
         bool SupportsTranslationProviderUri(Uri translationProviderUri);

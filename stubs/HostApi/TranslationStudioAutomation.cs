@@ -104,13 +104,11 @@ namespace Garletor.TranslationStudioAutomation.IntegrationApi.Events
         public OpenProjectPackageEvent(string packagePath, string projectFolder, string iconPath, string projectOrigin)
         {
             PackagePath = packagePath;
-            ProjectFolder = projectFolder;
             IconPath = iconPath;
             ProjectOrigin = projectOrigin;
         }
 
         public string PackagePath { get; }
-        public string ProjectFolder { get; }
         public string IconPath { get; }
         public string ProjectOrigin { get; }
     }

@@ -1,11 +1,8 @@
 // Stand-in for the Garletor Studio host API (the host is absent): global verifiers and their
 // settings pages.
-using System.Collections.Generic;
-using System.Drawing;
 using Garletor.Core.PluginFramework;
 using Garletor.FileTypeSupport.Framework.BilingualApi;
 using Garletor.FileTypeSupport.Framework.NativeApi;
-using Garletor.ProjectAutomation.Core;
 
 namespace Garletor.Verification.Api
 {
@@ -24,11 +21,7 @@ namespace Garletor.Verification.Api
     public interface IGlobalVerifier
     {
         string Name { get; }
-        string Description { get; }
-        Icon Icon { get; }
         string SettingsId { get; }
-        string HelpTopic { get; }
-        IList<string> GetSettingsPageExtensionIds();
     }
 
     /// <summary>
@@ -37,10 +30,8 @@ namespace Garletor.Verification.Api
     /// </summary>
     public interface IBilingualVerifier : IBilingualContentHandler
     {
-        IDocumentItemFactory ItemFactory { get; set; }
         IBilingualContentMessageReporter MessageReporter { get; set; }
         bool Enabled { get; }
-        bool IsEnabled(IProject project);
         void SetSharedObjects(ISharedObjects sharedObjects);
     }
 }

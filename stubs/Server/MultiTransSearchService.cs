@@ -32,24 +32,24 @@ namespace MultiTrans.Server
         {
             _data.CheckSession(options.securityToken);
             text = text ?? string.Empty;
-            var results = new ParagraphResults { source = text, prioritizeAPM = options.prioritizeAPM };
+            var results = new ParagraphResults();
             var source = _data.FindLanguage(options.sourceLang);
             var target = _data.FindLanguage(options.targetLang);
             foreach (var sentence in TextTools.Sentences(text))
             {
                 var words = TextTools.Words(text, sentence.Offset, sentence.Length);
-                var sentenceResults = AddSentence(results, sentence, words);
+                var sentenceResults = results.addSentence(sentence.Offset, sentence.Length, null, 0);
                 if (source == null || target == null || words.Count == 0)
                 {
                     continue;
                 }
                 if (options.textBase.enabled)
                 {
-                    AddTmHits(sentenceResults, text, sentence, words, options.textBase, source, target);
+                    AddTmHits(sentenceResults, words, options.textBase, source, target);
                 }
                 if (options.teamServer.enabled)
                 {
-                    AddTmHits(sentenceResults, text, sentence, words, options.teamServer, source, target);
+                    AddTmHits(sentenceResults, words, options.teamServer, source, target);
                 }
                 sentenceResults.sort(options.prioritizeAPM);
             }
@@ -72,14 +72,14 @@ namespace MultiTrans.Server
             _data.CheckSession(options.securityToken);
             text = text ?? string.Empty;
             var termOptions = options.termBase;
-            var results = new ParagraphResults { source = text };
+            var results = new ParagraphResults();
             var source = _data.FindLanguage(termOptions.sourceLang);
             var target = _data.FindLanguage(termOptions.targetLang);
             var comparer = TextTools.Comparer(termOptions.caseSensitive);
             foreach (var sentence in TextTools.Sentences(text))
             {
                 var words = TextTools.Words(text, sentence.Offset, sentence.Length);
-                var sentenceResults = AddSentence(results, sentence, words);
+                var sentenceResults = results.addSentence(sentence.Offset, sentence.Length, null, 0);
                 if (!termOptions.enabled || termOptions.ids == null || source == null || target == null)
                 {
                     continue;
@@ -96,18 +96,15 @@ namespace MultiTrans.Server
                             {
                                 continue;
                             }
-                            var starts = TextTools.FindRun(words, termWords, comparer);
-                            foreach (var start in starts)
+                            foreach (var start in TextTools.FindRun(words, termWords, comparer))
                             {
                                 var first = words[start];
-                                var last = words[start + termWords.Count - 1];
-                                var found = text.Substring(first.Start, last.End - first.Start + 1);
-                                for (var seq = 0; seq < translations.Count; seq++)
+                                var found = text.Substring(first.Start, words[start + termWords.Count - 1].End - first.Start + 1);
+                                foreach (var translation in translations)
                                 {
-                                    var translation = translations[seq];
-                                    sentenceResults.add(new TermBaseResult(first.Start, last.End, translation.Text, termWords.Count == words.Count,
-                                        1f, null, termWords.Count, false, false, termBase.Name, termBase.Id, group.Id, term.Id, translation.Id,
-                                        starts.Count, seq, ServerData.StatusCode(translation.Status), found));
+                                    sentenceResults.add(new TermBaseResult(first.Start, 0, translation.Text, termWords.Count == words.Count,
+                                        0, null, 0, false, false, null, termBase.Id, group.Id, term.Id, translation.Id,
+                                        0, 0, ServerData.StatusCode(translation.Status), found));
                                 }
                             }
                         }
@@ -165,53 +162,24 @@ namespace MultiTrans.Server
                 group.Terms.Select(t => new Term(_data.FindLanguage(t.Language)?.Id ?? 0, group.Id, t.Id, t.Text)));
         }
 
-        private static SentenceResults AddSentence(ParagraphResults results, Sentence sentence, List<Word> words)
-        {
-            var bounds = new SegmentBounds(words.Count);
-            foreach (var word in words)
-            {
-                bounds.addBound(word.Start, word.End);
-            }
-            return results.addSentence(sentence.Offset, sentence.Length, bounds, words.Count(w => w.Text.All(char.IsDigit)));
-        }
-
-        private void AddTmHits(SentenceResults sentenceResults, string text, Sentence sentence, List<Word> words,
-                               TranslationMemoryOptions tmOptions, LanguageData source, LanguageData target)
+        private void AddTmHits(SentenceResults sentenceResults, List<Word> words, TranslationMemoryOptions tmOptions,
+                               LanguageData source, LanguageData target)
         {
             if (tmOptions.ids == null)
             {
                 return;
             }
             var comparer = TextTools.Comparer(tmOptions.caseSensitive);
-            var sentenceText = text.Substring(sentence.Offset, sentence.Length);
-            foreach (var tm in tmOptions.ids.Select(_data.FindTm).Where(t => t != null))
+            foreach (var segment in tmOptions.ids.Select(_data.FindTm).Where(t => t != null).SelectMany(t => t.Documents).SelectMany(d => d.Segments))
             {
-                var alignmentId = 0;
-                for (var fileNo = 0; fileNo < tm.Documents.Count; fileNo++)
+                var sourceText = ServerData.SegmentText(segment, source);
+                var targetText = ServerData.SegmentText(segment, target);
+                var score = sourceText != null && targetText != null ? TextTools.Compare(TextTools.Words(sourceText), words, comparer) : 0;
+                if (score > 0 && score >= tmOptions.fuzzyFactor)
                 {
-                    var document = tm.Documents[fileNo];
-                    var sourceWord = 0;
-                    for (var index = 0; index < document.Segments.Count; index++)
-                    {
-                        alignmentId++;
-                        var sourceText = ServerData.SegmentText(document.Segments[index], source);
-                        var targetText = ServerData.SegmentText(document.Segments[index], target);
-                        var sourceWords = TextTools.Words(sourceText ?? string.Empty);
-                        var score = sourceText != null && targetText != null ? TextTools.Compare(sourceWords, words, comparer) : 0;
-                        if (score > 0 && score >= tmOptions.fuzzyFactor)
-                        {
-                            var result = new TextBaseResult(sentence.Offset, sentence.Offset + sentence.Length - 1, targetText, true,
-                                score, null, 0, false, false, tm.Name, document.Name, 1f, score,
-                                sourceText, tm.Id, fileNo + 1, alignmentId, index, 1, index, 1, sourceWord, 0, true, true,
-                                sourceText == sentenceText);
-                            result.SourceLanguageCode = source.Id;
-                            result.TargetLanguageCode = target.Id;
-                            result.SourceOffset = sentence.Offset;
-                            result.SourceLength = sentence.Length;
-                            sentenceResults.add(result);
-                        }
-                        sourceWord += sourceWords.Count;
-                    }
+                    // The client reads the translation, the matched source and the score.
+                    sentenceResults.add(new TextBaseResult(0, 0, targetText, true, 0, null, 0, false, false, null, null, 0, score,
+                        sourceText, 0, 0, 0, 0, 0, 0, 0, 0, 0, false, false, false));
                 }
             }
         }

@@ -20,7 +20,6 @@ namespace MultiTrans.Server
         public int Id { get; set; }
         public string Code { get; set; }
         public string Culture { get; set; }
-        public string Name { get; set; }
     }
 
     public class TmData
@@ -37,7 +36,6 @@ namespace MultiTrans.Server
 
     public class DocumentData
     {
-        public string Name { get; set; }
         /// <summary>
         /// Each segment maps a language code to its text.
         /// </summary>

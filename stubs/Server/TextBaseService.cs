@@ -23,7 +23,7 @@ namespace MultiTrans.Server
         }
 
         /// <summary>
-        /// A root folder without a name holding nested TextBaseFolder elements (from each TM's
+        /// A root folder holding nested TextBaseFolder elements (from each TM's
         /// folder path, "A/B") and a TextBaseReference per TM, with MemoryType "TextBase" or
         /// "TranslationMemory".
         /// </summary>
@@ -33,8 +33,7 @@ namespace MultiTrans.Server
             {
                 throw new FaultException("The session token belongs to another user.");
             }
-            var root = new XElement("TextBaseFolder", new XAttribute("name", string.Empty), new XAttribute("id", 0));
-            var folderId = 0;
+            var root = new XElement("TextBaseFolder");
             foreach (var tm in _data.Tms)
             {
                 var folder = root;
@@ -43,7 +42,7 @@ namespace MultiTrans.Server
                     var child = folder.Elements("TextBaseFolder").FirstOrDefault(e => (string)e.Attribute("name") == name);
                     if (child == null)
                     {
-                        child = new XElement("TextBaseFolder", new XAttribute("name", name), new XAttribute("id", ++folderId));
+                        child = new XElement("TextBaseFolder", new XAttribute("name", name));
                         folder.Add(child);
                     }
                     folder = child;
@@ -58,7 +57,7 @@ namespace MultiTrans.Server
         }
 
         /// <summary>
-        /// The languages the TM's segments are written in, with their sentence and word counts.
+        /// The languages the TM's segments are written in.
         /// </summary>
         public IList<Language> getTextBaseLanguages(int textBaseId)
         {
@@ -67,16 +66,9 @@ namespace MultiTrans.Server
             var languages = new List<Language>();
             foreach (var language in _data.Languages)
             {
-                var texts = segments.Select(s => ServerData.SegmentText(s, language)).Where(t => t != null).ToList();
-                if (texts.Count > 0)
+                if (segments.Any(s => ServerData.SegmentText(s, language) != null))
                 {
-                    languages.Add(new Language
-                    {
-                        LangCode = language.Id,
-                        LangIsoCode = language.Code,
-                        SentenceCount = texts.Count,
-                        WordCount = texts.Sum(t => TextTools.Words(t).Count)
-                    });
+                    languages.Add(new Language { LangCode = language.Id, LangIsoCode = language.Code });
                 }
             }
             return languages;

@@ -28,6 +28,16 @@ namespace Garletor.MultiTrans.Tests.TerminologyProvider
     [Collection(ServerCollection.Name)]
     public class TerminologyProviderTests
     {
+        /// <summary>
+        /// A segment's origin: a 100% match from a TM.
+        /// </summary>
+        private class ExactMatchOrigin : ITranslationOrigin
+        {
+            public byte MatchPercent => 100;
+            public string OriginType => "tm";
+            public ITranslationOrigin OriginBeforeAdaptation => null;
+        }
+
         private readonly ServerFixture _fixture;
 
         public TerminologyProviderTests(ServerFixture fixture)
@@ -80,7 +90,7 @@ namespace Garletor.MultiTrans.Tests.TerminologyProvider
         {
             var provider = Provider(Options());
 
-            var hit = Assert.Single(provider.SearchAndMarkup("Open the file and save the file.", Language(provider, "en-US"), Language(provider, "fr-FR"), 10, SearchMode.Normal, true));
+            var hit = (SearchMarkupResultWithTermbaseName)Assert.Single(provider.SearchAndMarkup("Open the file and save the file.", Language(provider, "en-US"), Language(provider, "fr-FR"), 10, SearchMode.Normal, true));
 
             Assert.Equal(new[] { 9, 27 }, hit.Positions.Select(p => p.Start));
             Assert.All(hit.Positions, p => Assert.Equal(4, p.Length));
@@ -147,7 +157,7 @@ namespace Garletor.MultiTrans.Tests.TerminologyProvider
             TerminologyCommands.AddProjectTermbase(CurrentProject, options);
             CurrentProject.GetSettings().GetSettingsGroup<MultiTransVerificationSettings>().ExcludeExactMatch.Value = true;
             var exact = new SegmentPair("1", "The dog sleeps in the garden.", "Le chien dort dans le parc.");
-            ((SegmentPairProperties)exact.Properties).TranslationOrigin = new TranslationOrigin { MatchPercent = 100, OriginType = "tm" };
+            ((SegmentPairProperties)exact.Properties).TranslationOrigin = new ExactMatchOrigin();
 
             var messages = TerminologyCommands.RunVerifier(options, new ISegmentPair[] { exact, new SegmentPair("2", "The dog sleeps in the garden.", "Le chien dort dans le parc.") });
 

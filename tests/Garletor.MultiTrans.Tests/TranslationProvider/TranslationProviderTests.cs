@@ -35,12 +35,12 @@ namespace Garletor.MultiTrans.Tests.TranslationProvider
         /// <summary>
         /// A new project and a provider for it with the TMs --tms; its en-US -> fr-FR direction.
         /// </summary>
-        private static ITranslationProviderLanguageDirection Direction(string tms)
+        private static MultiTransTranslationProviderLanguageDirection Direction(string tms)
         {
             Program.Start();
             var options = Options("--tms", tms);
             Program.OpenProject(options);
-            return TranslationCommands.CreateProvider(options)
+            return (MultiTransTranslationProviderLanguageDirection)TranslationCommands.CreateProvider(options)
                 .GetLanguageDirection(new LanguagePair(new CultureInfo("en-US"), new CultureInfo("fr-FR")));
         }
 
@@ -75,9 +75,8 @@ namespace Garletor.MultiTrans.Tests.TranslationProvider
 
             var results = direction.SearchSegments(new SearchSettings { Mode = SearchMode.NormalSearch }, new[] { exact, fuzzy });
 
-            Assert.All(results, r => Assert.Equal("Le chat est assis sur le tapis.", r[0].MemoryTranslationUnit.TargetSegment.ToPlain()));
-            Assert.Equal(100, results[0][0].ScoringResult.BaseScore);
-            Assert.Equal(85, results[1][0].ScoringResult.BaseScore);
+            Assert.All(results, r => Assert.Equal("Le chat est assis sur le tapis.", r.First().MemoryTranslationUnit.TargetSegment.ToPlain()));
+            Assert.Equal(new[] { 100, 85 }, results.Select(r => r.First().ScoringResult.BaseScore));
         }
 
         [Fact]
