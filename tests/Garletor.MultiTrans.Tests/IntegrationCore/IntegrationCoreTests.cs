@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Garletor.MultiTrans.Integration.Core;
 using Garletor.MultiTrans.Integration.Core.Constants;
 using Garletor.MultiTrans.Integration.Core.Identity;
 using Garletor.MultiTrans.Integration.Core.Login.ViewModel;
@@ -64,7 +65,7 @@ namespace Garletor.MultiTrans.Tests.IntegrationCore
 
             viewModel.SigninCommand.Execute(null);
 
-            Assert.Equal("Please fill in Username, Password and Server Address", viewModel.ValidationMessage);
+            Assert.Equal(StringResources.FillInSignInDetails, viewModel.ValidationMessage);
         }
     }
 }

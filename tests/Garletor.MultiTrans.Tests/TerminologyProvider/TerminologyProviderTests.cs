@@ -146,7 +146,7 @@ namespace Garletor.MultiTrans.Tests.TerminologyProvider
                 new SegmentPair("3", "The cat sits on the mat.", "Le chat est assis sur le paillasson.")
             });
 
-            Assert.Equal(new[] { "Warning: Missing Proscribed Term (2)", "Error: Forbidden Term Usage (3)" }, messages);
+            Assert.Equal(new[] { $"Warning: {PluginResources.Verifier_MissingTargetTerm} (2)", $"Error: {PluginResources.Verifier_ForbiddenUsage} (3)" }, messages);
         }
 
         [Fact]
@@ -161,7 +161,7 @@ namespace Garletor.MultiTrans.Tests.TerminologyProvider
 
             var messages = TerminologyCommands.RunVerifier(options, new ISegmentPair[] { exact, new SegmentPair("2", "The dog sleeps in the garden.", "Le chien dort dans le parc.") });
 
-            Assert.Equal(new[] { "Warning: Missing Proscribed Term (2)" }, messages);
+            Assert.Equal(new[] { $"Warning: {PluginResources.Verifier_MissingTargetTerm} (2)" }, messages);
         }
 
         [Fact]
