@@ -170,7 +170,7 @@ namespace MultiTrans.Server
                 return;
             }
             var comparer = TextTools.Comparer(tmOptions.caseSensitive);
-            foreach (var segment in tmOptions.ids.Select(_data.FindTm).Where(t => t != null).SelectMany(t => t.Documents).SelectMany(d => d.Segments))
+            foreach (var segment in _data.Segments(tmOptions.ids))
             {
                 var sourceText = ServerData.SegmentText(segment, source);
                 var targetText = ServerData.SegmentText(segment, target);

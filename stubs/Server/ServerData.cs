@@ -176,6 +176,14 @@ namespace MultiTrans.Server
             return Tms.FirstOrDefault(t => t.Id == id);
         }
 
+        /// <summary>
+        /// The segments of the known TMs among the ids, in TM and document order.
+        /// </summary>
+        public IEnumerable<Dictionary<string, string>> Segments(IEnumerable<int> tmIds)
+        {
+            return tmIds.Select(FindTm).Where(t => t != null).SelectMany(t => t.Documents).SelectMany(d => d.Segments);
+        }
+
         public TermBaseData FindTermBase(int id)
         {
             return TermBases.FirstOrDefault(t => t.Id == id) ?? throw new FaultException($"Unknown termbase {id}.");

@@ -36,7 +36,7 @@ namespace MultiTrans.Server
             }
 
             var hits = new List<TermHit>();
-            foreach (var segment in parameters.TextBaseIds.Select(_data.FindTm).Where(t => t != null).SelectMany(t => t.Documents).SelectMany(d => d.Segments))
+            foreach (var segment in _data.Segments(parameters.TextBaseIds))
             {
                 var sourceText = ServerData.SegmentText(segment, source);
                 var targetText = ServerData.SegmentText(segment, target);
