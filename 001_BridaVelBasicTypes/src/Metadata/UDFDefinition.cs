@@ -263,10 +263,12 @@ namespace BridaVel.BasicTypes.Metadata
             def.Description = element.Element("Description") != null ? element.Element("Description").Value : string.Empty;
 
             short tempShort;
-            // OwnerType must parse as a short number. Its enum name such as "Document" fails
-            // TryParse and is ignored.
+            OwnerType tempOwner;
+            // OwnerType is read as a short number, or else as its enum name such as "Document".
             if (element.Element("OwnerType") != null && Int16.TryParse(element.Element("OwnerType").Value, out tempShort))
                 def.OwnerType = (OwnerType)tempShort;
+            else if (element.Element("OwnerType") != null && Enum.TryParse(element.Element("OwnerType").Value, out tempOwner))
+                def.OwnerType = tempOwner;
 
             if (element.Element("UDFTypeID") != null && Int32.TryParse(element.Element("UDFTypeID").Value, out temp))
                 def.UDFTypeID = temp;
@@ -300,14 +302,13 @@ namespace BridaVel.BasicTypes.Metadata
         }
 
         /// <summary>
-        /// OwnerType is written by its enum name, which Parse cannot read back as a number, so it
-        /// returns as TranslationMemory after a round trip.
+        /// OwnerType is written by its enum name, which Parse reads back by name.
         /// </summary>
         public XElement ToXElement()
         {
             XElement defElement = new XElement("UdfDef",
                                                 new XElement("ID", this.ID),
-                                                new XElement("ChoicesSeparator", this.ChoicesSeparator),
+                                                new XElement("ChoicesSeparator", this.ChoicesSeparator == '\0' ? string.Empty : this.ChoicesSeparator.ToString()),
                                                 new XElement("DefaultValue", this.DefaultValue),
                                                 new XElement("Description", this.Description),
                                                 new XElement("OwnerType", this.OwnerType),
