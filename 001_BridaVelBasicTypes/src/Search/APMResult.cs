@@ -91,10 +91,10 @@ namespace BridaVel.BasicTypes.Search
             TargetContext = DeserializeUtil.readString(reader);
             mTextBaseId = reader.ReadInt32();
             mFileNo = reader.ReadInt32();
-            // Sentence indexes are stored plus one. They are read back without subtracting one.
-            mSourceSentenceIndex = reader.ReadInt32();
+            // Sentence indexes are stored plus one. One is subtracted when they are read back.
+            mSourceSentenceIndex = reader.ReadInt32() - 1;
             mSourceSentenceCount = reader.ReadInt32();
-            mTargetSentenceIndex = reader.ReadInt32();
+            mTargetSentenceIndex = reader.ReadInt32() - 1;
             mTargetSentenceCount = reader.ReadInt32();
         }
 
