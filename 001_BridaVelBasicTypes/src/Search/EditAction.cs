@@ -32,12 +32,12 @@ namespace BridaVel.BasicTypes.Search
         }
 
         /// <summary>
-        /// Writes the char position here, while deserialize reads that value back as a word
+        /// Writes the word position one-based, which deserialize reads back as a word
         /// position minus one. Both orders must stay in step with each other.
         /// </summary>
         public virtual void serialize(BinaryWriter writer)
         {
-            writer.Write(mCharPosition);
+            writer.Write(mPosition + 1);
             writer.Write(mRepaired);
         }
 
