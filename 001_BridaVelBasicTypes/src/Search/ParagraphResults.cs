@@ -569,7 +569,7 @@ namespace BridaVel.BasicTypes.Search
             for (int i = 1; i < count; i++)
             {
                 // The next sentence is always at sentIdx + 1, since each pass removes it.
-                mergeCompatibleResults(target, mSentenceResults[sentIdx + 1], result => result is MTResult, result => saved.Add(result));
+                mergeCompatibleResults(target, mSentenceResults[sentIdx + 1], result => result is MTResult, result => { if (!saved.Contains(result)) saved.Add(result); });
 
                 if (termBaseSubsegments)
                 {
