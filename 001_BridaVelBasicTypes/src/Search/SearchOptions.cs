@@ -233,7 +233,7 @@ namespace BridaVel.BasicTypes.Search
 			this.AppendProperty( sb, separator, "TextBaseFilters",                this.EncodeFilter( this.textBase.filters ) );
 			this.AppendProperty( sb, separator, "SearchAddonsEnabled",            this.searchAddons.enabled );
 			this.AppendProperty( sb, separator, "SearchAddonsUseAlways",          this.searchAddons.useAlways );
-			this.AppendProperty( sb, separator, "SearchAddonsEngines",            this.searchAddons.addons );
+			this.AppendProperty( sb, separator, "SearchAddonsEngines",            this.searchAddons.addons != null ? string.Join( separator == ',' ? "|" : ",", this.searchAddons.addons ) : null );
 			this.AppendProperty( sb, separator, "SearchAddonsUseAvailable",       this.searchAddons.UseAvailable );
 			this.AppendProperty( sb, separator, "PrioritizeAPM",                  this.prioritizeAPM );
 			// teamServer only gets its own current TM id and path here; its other settings are
@@ -386,8 +386,7 @@ namespace BridaVel.BasicTypes.Search
 		private string toString( object value )
 		{
 			// The runtime type picks the overload, so bools become 1/0 and numbers use invariant
-			// culture, matching what setOption parses; other objects, such as the addon array,
-			// fall back to ToString().
+			// culture, matching what setOption parses; other objects fall back to ToString().
 			if ( value == null )
 				return string.Empty;            
 			else if ( value is bool )
