@@ -465,9 +465,9 @@ namespace BridaVel.BasicTypes.Search
 				SegmentBounds bounds = this.mOwner.sourceSegmentation;
 				if ( bounds != null ) {
 					foreach ( SegmentRange range in bounds ) {
-						// Adds the full length of every source segment that contains this result's
-						// start offset, not only the matched characters.
-						if ( this.lowerBound >= range.lowerBound && this.lowerBound <= range.upperBound )
+						// Adds the full length of every source segment that overlaps this result's
+						// range, not only the matched characters.
+						if ( range.lowerBound <= this.upperBound && range.upperBound >= this.lowerBound )
 							cmatched += range.Length;
 					}
 				}
