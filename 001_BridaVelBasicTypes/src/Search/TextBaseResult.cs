@@ -142,9 +142,9 @@ namespace BridaVel.BasicTypes.Search
       mDocumentName = DeserializeUtil.readString(reader);
       mFileNo = reader.ReadInt32();
       mAlignmentId = reader.ReadInt32();
-      mSourceSentenceIndex = reader.ReadInt32();
+      mSourceSentenceIndex = reader.ReadInt32() - 1;
       mSourceSentenceCount = reader.ReadInt32();
-      mTargetSentenceIndex = reader.ReadInt32();
+      mTargetSentenceIndex = reader.ReadInt32() - 1;
       mTargetSentenceCount = reader.ReadInt32();
       reader.ReadInt32();
       mIsAligned = reader.ReadBoolean();
@@ -164,8 +164,7 @@ namespace BridaVel.BasicTypes.Search
       SerializeUtil.writeString(writer, mDocumentName);
       writer.Write(mFileNo);
       writer.Write(mAlignmentId);
-      // Sentence indexes are written plus one while readDetails reads them back unchanged, so a
-      // round trip does not return the same value.
+      // Sentence indexes are written plus one; readDetails subtracts one when reading them back.
       writer.Write(mSourceSentenceIndex + 1);
       writer.Write(mSourceSentenceCount);
       writer.Write(mTargetSentenceIndex + 1);
