@@ -191,11 +191,15 @@ namespace BridaVel.BasicTypes.Segmentation
         /// </summary>
         public void difference(ref int lBound, ref int uBound)
         {
-            for (int i = count - 1; i >= 0; --i)
+            for (int i = 0; i < count; ++i)
             {
                 SegmentRange range = mBounds[i];
                 if (pos(range, lBound) == (int)RangePosition.INSIDE)
                     lBound = range.upperBound + 1;
+            }
+            for (int i = count - 1; i >= 0; --i)
+            {
+                SegmentRange range = mBounds[i];
                 if (pos(range, uBound) == (int)RangePosition.INSIDE)
                     uBound = range.lowerBound - 1;
             }
