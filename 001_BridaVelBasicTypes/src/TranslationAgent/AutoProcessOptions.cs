@@ -1,3 +1,4 @@
+using System.IO;
 using System.Runtime.Serialization;
 
 namespace BridaVel.BasicTypes.TranslationAgent
@@ -42,13 +43,28 @@ namespace BridaVel.BasicTypes.TranslationAgent
         /// <returns>AutoProcessOptions.</returns>
         public AutoProcessOptions Clone()
         {
-            // MemberwiseClone already copies the TermBase and TM references, so the clone shares
-            // both objects with the original. Changing clone.TM.Mode also changes this instance's
-            // TM.Mode.
+            // MemberwiseClone copies the TermBase and TM references, so both are replaced with
+            // copies of their own. Changing clone.TM.Mode leaves this instance's TM.Mode as it is.
             AutoProcessOptions clone = MemberwiseClone() as AutoProcessOptions;
-            clone.TermBase = TermBase;
-            clone.TM = TM;
+            clone.TermBase = CopyMember(TermBase);
+            clone.TM = CopyMember(TM);
             return clone;
+        }
+
+        private static T CopyMember<T>(T value) where T : class
+        {
+            if (value == null)
+            {
+                return null;
+            }
+
+            var serializer = new DataContractSerializer(value.GetType());
+            using (var stream = new MemoryStream())
+            {
+                serializer.WriteObject(stream, value);
+                stream.Position = 0;
+                return (T)serializer.ReadObject(stream);
+            }
         }
     }
 }
