@@ -331,12 +331,12 @@ namespace BridaVel.Languages
                 xLang.Add(new XAttribute("iso2LetterCode", lang.Iso2LetterCode));
                 xLang.Add(new XAttribute("iso6392BCode", lang.Iso6392BCode));
                 xLang.Add(new XAttribute("code", lang.Code));
-                xLang.Add(new XAttribute("languageFont", lang.LanguageFont));
+                xLang.Add(new XAttribute("languageFont", lang.LanguageFont ?? String.Empty));
                 xLang.Add(new XAttribute("languageFontSize", lang.LanguageFontSize));
-                xLang.Add(new XAttribute("defaultCollation", lang.DefaultCollation));
+                xLang.Add(new XAttribute("defaultCollation", lang.DefaultCollation ?? String.Empty));
                 xLang.Add(new XAttribute("isRTL", lang.IsRTL.ToString()));
                 xLang.Add(new XAttribute("isCustomLanguage", lang.IsCustomLanguage.ToString()));
-                xLang.Add(new XAttribute("defaultCulture", lang.DefaultCulture));
+                xLang.Add(new XAttribute("defaultCulture", lang.DefaultCulture ?? String.Empty));
                 // ImportExportMapping may be null when set after construction; an XAttribute
                 // cannot hold null, so it is written as empty.
                 xLang.Add(new XAttribute("importExportMapping", lang.ImportExportMapping ?? String.Empty));
@@ -540,7 +540,7 @@ namespace BridaVel.Languages
             string s;
             if (mLink.TryGetValue(iso1, out s))
             {
-                mLink[iso1] = iso1;
+                mLink.Remove(iso1);
             }
         }
 
@@ -670,9 +670,13 @@ namespace BridaVel.Languages
                 // SortedList.Add does not throw.
                 if (!(retVal.DisplayNames.ContainsKey(iso6393code)))
                 {
-                    // The name is taken only from the name attribute; when it is missing, the
-                    // display name is an empty string.
+                    // The name is taken from the name attribute, falling back to the DisplayName
+                    // attribute; when both are missing, the display name is an empty string.
                     string name = child.GetAttribute("name");
+                    if (string.IsNullOrEmpty(name))
+                    {
+                        name = child.GetAttribute("DisplayName");
+                    }
                     LanguageDisplayName displayname = new LanguageDisplayName(iso6393code, name);
                     retVal.DisplayNames.Add(iso6393code, displayname);
                 }
