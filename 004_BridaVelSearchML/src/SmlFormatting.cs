@@ -343,7 +343,8 @@ namespace BridaVel.SearchML
                  || Strikeout == State.On
                  || SpellError == State.On
                  || Color != null
-                 || BackColor != null;
+                 || BackColor != null
+                 || Script != ScriptType.None;
         }
         
         /// <summary>
@@ -360,6 +361,7 @@ namespace BridaVel.SearchML
             SpellError = value.SpellError != State.None ? value.SpellError : SpellError;
             Color = value.Color != null ? value.Color : Color;
             BackColor = value.BackColor != null ? value.BackColor : BackColor;
+            Script = value.Script != ScriptType.None ? value.Script : Script;
             // Selected has no None state and is always copied, even when the other format leaves
             // it false.
             Selected = value.Selected;
@@ -398,6 +400,7 @@ namespace BridaVel.SearchML
                 && a.SpellError == b.SpellError
                 && a.Color == b.Color
                 && a.BackColor == b.BackColor
+                && a.Script == b.Script
                 && a.Selected == b.Selected;
         }
     }
