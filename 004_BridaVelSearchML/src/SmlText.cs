@@ -616,10 +616,10 @@ namespace BridaVel.SearchML
             split.End = target.Start - 1;
             yield return split;
 
-            split = source.Clone();
+            split = target.Clone();
             split.Start = target.Start;
             split.End = target.End;
-            split.applyFormat(target);
+            split.applyFormat(source);
             yield return split;
             // The part of the source to the right of the target stays as the source, so the next
             // intercepted format is split against it.
@@ -694,9 +694,9 @@ namespace BridaVel.SearchML
         {
             if (!string.IsNullOrEmpty(tag.equivText))
             {
-                int length = tag.equivText.Length;
-                // This removes the equivalent text's unconverted length. It assumes the marker and
-                // "\t" have the same length as when expansion inserted them.
+                int length = tag.equivText.Replace(SmlElementName.Tab, "\t").Length;
+                // This removes the equivalent text's converted length, the same text that
+                // expansion inserted.
                 mPlainText = mPlainText.Remove(tag.Position, length);
                 return length;
             }
