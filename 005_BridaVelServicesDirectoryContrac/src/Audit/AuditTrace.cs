@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Runtime.Serialization;
 using System.Text;
 using BridaVel.Services.Directory.Contracts.Util;
@@ -151,7 +152,7 @@ namespace BridaVel.Services.Directory.Contracts.Audit
             StringBuilder sb = new StringBuilder();
             // Seconds precision only: two timestamps differing below one second give the same
             // string.
-            return sb.Append(TimeStampUTC.ToString("yyyy-MM-ddTHH:mm:ss"))
+            return sb.Append(TimeStampUTC.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture))
                 .Append(UserAddress)
                 .Append(Application)
                 .Append(Module)
