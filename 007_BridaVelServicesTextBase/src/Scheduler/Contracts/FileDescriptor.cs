@@ -87,13 +87,14 @@ namespace BridaVel.Services.TextBase.Scheduler.Contracts
         }
 
         /// <summary>
-        /// The copy is rebuilt through the six-argument constructor, so the type is carried only by
-        /// the TMX and XLIFF flags. A TTX descriptor clones as UNILINGUAL.
+        /// The copy is rebuilt through the six-argument constructor and the type is then copied
+        /// across, so a TTX descriptor keeps its type.
         /// </summary>
         public object Clone()
         {
             FileDescriptor clone = new FileDescriptor(mIsoCode, mPath, 
                 mImportCode, IsXliff, IsTmx, mConvertedPath);
+            clone.Type = Type;
             clone.DocumentId = DocumentId;
             clone.ErrorDetails = ErrorDetails;
 
