@@ -8,14 +8,16 @@ using BridaVel.Utilities.CSharp.Common.WCF;
 namespace BridaVel.Services.TextBase.Scheduler.Contracts
 {
     /// <summary>
-    /// Neither field has a DataMember attribute. Under DataContract serialization, only marked
+    /// Both fields have a DataMember attribute. Under DataContract serialization, only marked
     /// members are serialized.
     /// </summary>
     [DataContract]
     public struct LanguagePair
     {
+        [DataMember]
         public string sourceLang;
 
+        [DataMember]
         public string targetLang;
     }
 
