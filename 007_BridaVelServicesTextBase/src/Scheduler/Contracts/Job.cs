@@ -80,7 +80,7 @@ namespace BridaVel.Services.TextBase.Scheduler.Contracts
 
         /// <summary>
         /// The log fields are refreshed from the job's current state on each read, so JobLog always
-        /// mirrors the job. This throws if the scheduling params are null.
+        /// mirrors the job. The due date is only refreshed when scheduling params are present.
         /// </summary>
         private JobLogEntry getJobLog()
         {
@@ -88,7 +88,10 @@ namespace BridaVel.Services.TextBase.Scheduler.Contracts
             mJobLog.OperationType = this.OperationType;
             mJobLog.OperationStatus = mStatus;
             mJobLog.TextBaseLogicalPath = this.TextBasePath;
-            mJobLog.DueDate = this.OperationSchedule.ExecutionDate;
+            if (this.OperationSchedule != null)
+            {
+                mJobLog.DueDate = this.OperationSchedule.ExecutionDate;
+            }
 
             return mJobLog;
         }      
