@@ -69,7 +69,7 @@ namespace BridaVel.Services.TextBase.Security
                                 loadUDFDefinition(node, def);
                                 // The key is built from OwnerType and Description, so an OwnerType
                                 // of 2 with description "Priority" gives "2\Priority".
-                                String key = def.OwnerType + @"\" + def.Description;
+                                String key = ((int)def.OwnerType).ToString() + @"\" + def.Description;
                                 mUdfDefinitionList.Add(def);
                                 // Dictionary.Add throws on a repeated key, so two definitions with
                                 // the same owner type and description stop the load. The first one
