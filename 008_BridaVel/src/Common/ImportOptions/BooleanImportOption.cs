@@ -16,7 +16,7 @@ namespace BridaVel.Common.ImportOptions
         {
             get
             {
-                // Value may have been set through ValueAsString, which leaves the flag alone, so
+                // Value may have been set through ValueAsString, which does not look the flag up, so
                 // the flag is looked up here when missing.
                 SynchronizeValueAndOptionFlag();
                 return _optionFlag;
@@ -87,6 +87,8 @@ namespace BridaVel.Common.ImportOptions
             {
                 // Only "1" counts as true; any other text, null included, gives false.
                 mValue = (value == "1");
+                if (!mValue)
+                    _optionFlag = ImportOptionFlag.None;
             }
         }
         #endregion ImportOption consistency
