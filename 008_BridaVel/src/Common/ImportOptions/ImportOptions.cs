@@ -61,19 +61,18 @@ namespace BridaVel.Common.ImportOptions
         }
 
         /// <summary>
-        /// The result is never null: null or empty input gives a new empty list. A copied option
-        /// with no format list therefore holds an empty list, while the filters below test
-        /// FormatSpecific for null.
+        /// Null input gives null, so a copied option with no format list stays unrestricted for the
+        /// filters below, which test FormatSpecific for null.
         /// </summary>
         private static List<Common.Types.XliffDocumentType> CopyXliffDocumentTypeList(List<Common.Types.XliffDocumentType> list)
         {
-            if (list != null && list.Count > 0)
+            if (list != null)
             {
                 return new List<Common.Types.XliffDocumentType>(list);
             }
             else
             {
-                return new List<Common.Types.XliffDocumentType>();
+                return null;
             }
         }
 
@@ -210,14 +209,13 @@ namespace BridaVel.Common.ImportOptions
         }
 
         /// <summary>
-        /// val is always cast to bool after Value has been assigned, so a non-bool value throws
-        /// with the option already changed.
+        /// The flag is updated from val only when val is a bool; any other value counts as false.
         /// </summary>
         public void SetOptionValue(string id, object val)
         {
             var option = GetOption(id);
             option.Value = val;
-            UpdateImportOptionFlag(id, (bool)val, option as BooleanImportOption);
+            UpdateImportOptionFlag(id, val is bool && (bool)val, option as BooleanImportOption);
         }
 
         /// <summary>
