@@ -73,6 +73,7 @@ namespace BridaVel.Text
 
         public bool Equals(string other)
         {
+            if (other == null) return false;
             // Wraps the string as a whole-string token so the same comparison applies to both.
             Token otherToken = new Token(other);
             return Equals(otherToken);
