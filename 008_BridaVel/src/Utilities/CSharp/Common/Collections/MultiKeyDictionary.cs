@@ -133,7 +133,9 @@ namespace BridaVel.Utilities.CSharp.Common.Collections
             TValue previousValue;
             if (base.TryGetValue(key1, out previousValue))
             {
-                // Only key2's slot is replaced; an old value under a different key2 stays there.
+                // The old value's key2 slot is dropped before key2's slot is set.
+                TKey2 previousKey2 = this.Key2Accessor(previousValue);
+                this.mDictionary.Remove(previousKey2);
                 this.mDictionary[key2] = item;
                 try
                 {
@@ -141,7 +143,8 @@ namespace BridaVel.Utilities.CSharp.Common.Collections
                 }
                 catch
                 {
-                    this.mDictionary[key2] = previousValue;
+                    this.mDictionary.Remove(key2);
+                    this.mDictionary[previousKey2] = previousValue;
                     throw;
                 }
             }
