@@ -38,7 +38,7 @@ namespace BridaVel.Utilities.CSharp.Common.Concurrency
         {
             // TryEnter rather than Enter: a worker that finds the lock taken leaves, since the
             // holder keeps dequeuing until the queue is empty.
-            if (Monitor.TryEnter(this.mLock))
+            while (!this.mQueue.IsEmpty && Monitor.TryEnter(this.mLock))
             {
                 try
                 {
@@ -61,10 +61,13 @@ namespace BridaVel.Utilities.CSharp.Common.Concurrency
         {
             this.mIsDisposed = true;
             // Runs what is queued on the calling thread before the wrapped object is disposed,
-            // unless another worker holds the lock.
-            this.ProcessActions();
-            using (this.mObj as IDisposable)
+            // after waiting for any worker that holds the lock.
+            lock (this.mLock)
             {
+                this.ProcessActions();
+                using (this.mObj as IDisposable)
+                {
+                }
             }
         }
 
