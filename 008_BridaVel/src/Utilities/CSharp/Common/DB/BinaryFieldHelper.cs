@@ -38,22 +38,24 @@ namespace BridaVel.Utilities.CSharp.Common.DB
         {
             using (var cmd = prepareCommand(SELECT_SQL, mTableName, mColumnName, mWhereParams, mSqlConnection))
             {
-                var reader = cmd.ExecuteReader(ReaderBehavior);
-                reader.Read();
-
-                long bytesRead;
-                long fieldOffset = 0;
-                var buffer = new Byte[mBufferSize];
-                var bytes = 0;
-                while ((bytesRead = reader.GetBytes(0, fieldOffset, buffer, 0, mBufferSize)) > 0)
+                using (var reader = cmd.ExecuteReader(ReaderBehavior))
                 {
-                    stream.Write(buffer, 0, (Int32)bytesRead);
-                    fieldOffset += bytesRead;
-                    bytes += (Int32)bytesRead;
-                }
+                    reader.Read();
 
-                stream.Flush();
-                return bytes;
+                    long bytesRead;
+                    long fieldOffset = 0;
+                    var buffer = new Byte[mBufferSize];
+                    var bytes = 0;
+                    while ((bytesRead = reader.GetBytes(0, fieldOffset, buffer, 0, mBufferSize)) > 0)
+                    {
+                        stream.Write(buffer, 0, (Int32)bytesRead);
+                        fieldOffset += bytesRead;
+                        bytes += (Int32)bytesRead;
+                    }
+
+                    stream.Flush();
+                    return bytes;
+                }
             }
         }
 
