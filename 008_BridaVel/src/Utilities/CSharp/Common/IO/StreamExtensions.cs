@@ -23,9 +23,9 @@ namespace BridaVel.Utilities.CSharp.Common.IO
             Stream compressed = new TemporaryStream();
             // Reading starts from the beginning, so the stream must support seeking.
             stream.Position = 0;
-            // leaveOpen applies to the temporary stream here, not to the source; if it is false,
-            // disposing the compressor also closes the stream returned below.
-            using (Stream compressor = new DeflateStream(compressed, CompressionMode.Compress, leaveOpen))
+            // The compressor wraps the temporary stream, which is always left open so it can be
+            // returned below.
+            using (Stream compressor = new DeflateStream(compressed, CompressionMode.Compress, true))
             {
                 // Disposing the compressor at the end of the using block flushes the last
                 // compressed block before the position is reset.
