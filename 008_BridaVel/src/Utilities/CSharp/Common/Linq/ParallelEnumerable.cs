@@ -26,28 +26,39 @@ namespace BridaVel.Utilities.CSharp.Common.Linq
                 // consumption can start before all items are started.
                 Task.Factory.StartNew(async () =>
                 {
-                    foreach (var item in items)
+                    try
                     {
-                        TInput value = item;
-                        Task<TOutput> task = Task.Factory.StartNew(() => selector(value),
-                                                                            cancellationToken,
-                                                                            taskCreationOptions,
-                                                                            taskScheduler);
-
-                        tasks.Add(task, cancellationToken);
-
-                        // Once the queue holds as many tasks as there are processors the producer
-                        // yields; this gives way once but does not stop more tasks from being
-                        // started.
-                        if (tasks.Count >= Environment.ProcessorCount)
+                        foreach (var item in items)
                         {
-                            await Task.Yield();
+                            TInput value = item;
+                            Task<TOutput> task = Task.Factory.StartNew(() => selector(value),
+                                                                                cancellationToken,
+                                                                                taskCreationOptions,
+                                                                                taskScheduler);
+
+                            tasks.Add(task, cancellationToken);
+
+                            // Once the queue holds as many tasks as there are processors the producer
+                            // yields; this gives way once but does not stop more tasks from being
+                            // started.
+                            if (tasks.Count >= Environment.ProcessorCount)
+                            {
+                                await Task.Yield();
+                            }
                         }
                     }
-
-                    // Marks the end of input so TryTake returns false once the queue is drained
-                    // and the loop finishes.
-                    tasks.CompleteAdding();
+                    catch (Exception ex)
+                    {
+                        var failed = new TaskCompletionSource<TOutput>();
+                        failed.SetException(ex);
+                        tasks.Add(failed.Task);
+                    }
+                    finally
+                    {
+                        // Marks the end of input so TryTake returns false once the queue is drained
+                        // and the loop finishes.
+                        tasks.CompleteAdding();
+                    }
                 },
                 cancellationToken,
                 taskCreationOptions,
