@@ -39,9 +39,8 @@ namespace BridaVel.Utilities.CSharp.Common.Localization
 
         public override void Relocalize()
         {
-            // Only works if every entry is a Form: Process stores any ContainerControl, and the
-            // cast here throws for other kinds.
-            foreach (Form form in forms)
+            // Every entry is a ContainerControl, as stored by Process.
+            foreach (ContainerControl form in forms)
                 if (form.InvokeRequired)
                     form.Invoke(new MethodInvoker(() => { Localize(form); }));
                 else Localize(form);
