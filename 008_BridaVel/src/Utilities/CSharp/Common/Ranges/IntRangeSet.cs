@@ -147,8 +147,8 @@ namespace BridaVel.Utilities.CSharp.Common.Ranges
 
         public IntRangeSet IntersectRange(IntRange range)
         {
-            // An empty range returns the set unchanged rather than an empty set.
-            if (Count == 0 || range.IsEmpty) return new IntRangeSet(this);
+            // An empty set or an empty range gives an empty intersection.
+            if (Count == 0 || range.IsEmpty) return new IntRangeSet();
 
             List<IntRange> ranges = new List<IntRange>(mRangeSet);
             int indx = 0;
