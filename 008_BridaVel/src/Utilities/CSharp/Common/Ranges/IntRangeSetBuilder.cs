@@ -130,6 +130,7 @@ namespace BridaVel.Utilities.CSharp.Common.Ranges
                 {
                     // The range comes after every member, so it is appended.
                     mRangeList.Add(range);
+                    index++;
                     break;
                 }
                 else index++;
