@@ -110,7 +110,7 @@ namespace BridaVel.Utilities.CSharp.Common.SearchML
         {
             if (File.Exists(filePath))
             {
-                using (var input = new FileStream(filePath, FileMode.Open))
+                using (var input = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     foreach (var paragraph in EnumerateParagraphs(input))
                     {
