@@ -13,6 +13,8 @@ namespace BridaVel.Utilities.CSharp.Common.SecurityServices
 		   String password, int type, int provider, ref IntPtr ptrHandle);
 		[DllImport("kernel32.dll")]
 		public static extern bool ClosemHandle(int mHandle);
+		[DllImport("kernel32.dll", EntryPoint = "CloseHandle")]
+		private static extern bool CloseTokenHandle(IntPtr handle);
 
 		public const int Interactive = 2;
 		public const int Batch = 4;
@@ -39,6 +41,8 @@ namespace BridaVel.Utilities.CSharp.Common.SecurityServices
 		{
 			if (mHandle != 0) ClosemHandle(mHandle);
 			mHandle = 0;
+			if (mPhHandle != IntPtr.Zero) CloseTokenHandle(mPhHandle);
+			mPhHandle = IntPtr.Zero;
 			bool ret = (LogonUser(mNam, mDom, mPwd,
 				typ, 0, ref mPhHandle) != 0);
 			if (ret)
@@ -58,6 +62,8 @@ namespace BridaVel.Utilities.CSharp.Common.SecurityServices
 		{
 			if (mHandle != 0) ClosemHandle(mHandle);
 			mHandle = 0;
+			if (mPhHandle != IntPtr.Zero) CloseTokenHandle(mPhHandle);
+			mPhHandle = IntPtr.Zero;
 		}
 
 		public int getErrorCode()
