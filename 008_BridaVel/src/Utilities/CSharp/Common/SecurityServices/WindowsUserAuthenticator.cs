@@ -3,6 +3,7 @@ using System.Net;
 using System.Net.Security;
 using System.Net.Sockets;
 using System.Security.Principal;
+using System.Threading;
 
 namespace BridaVel.Utilities.CSharp.Common.SecurityServices
 {
@@ -15,13 +16,21 @@ namespace BridaVel.Utilities.CSharp.Common.SecurityServices
 				TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
 				listener.Start();
 				WindowsIdentity id = null;
+				ManualResetEvent serverDone = new ManualResetEvent(false);
 				listener.BeginAcceptTcpClient(asyncResult =>
 				{
-					using (NegotiateStream stream = new NegotiateStream(listener.EndAcceptTcpClient(asyncResult).GetStream()))
+					try
 					{
-						stream.AuthenticateAsServer(CredentialCache.DefaultNetworkCredentials,
-							ProtectionLevel.None, TokenImpersonationLevel.Impersonation);
-						id = (WindowsIdentity)stream.RemoteIdentity;
+						using (NegotiateStream stream = new NegotiateStream(listener.EndAcceptTcpClient(asyncResult).GetStream()))
+						{
+							stream.AuthenticateAsServer(CredentialCache.DefaultNetworkCredentials,
+								ProtectionLevel.None, TokenImpersonationLevel.Impersonation);
+							id = (WindowsIdentity)stream.RemoteIdentity;
+						}
+					}
+					finally
+					{
+						serverDone.Set();
 					}
 				}, null);
 						
@@ -32,6 +41,8 @@ namespace BridaVel.Utilities.CSharp.Common.SecurityServices
 							"", ProtectionLevel.None, TokenImpersonationLevel.Impersonation);
 					}
 				
+				serverDone.WaitOne();
+				serverDone.Close();
 				return new WindowsPrincipal(id);
 			}
 			catch(Exception)
