@@ -9,12 +9,12 @@ namespace BridaVel.Utilities.CSharp.Common
 
         public static DateTime Parse(string date)
         {
-            return DateTime.ParseExact(date, TmxDateTimeFormat, DateTimeFormatInfo.InvariantInfo);
+            return DateTime.ParseExact(date, TmxDateTimeFormat, DateTimeFormatInfo.InvariantInfo, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal);
         }
 
         public static bool TryParse(string date, out DateTime parsedDate)
         {
-            return DateTime.TryParseExact(date, TmxDateTimeFormat, DateTimeFormatInfo.InvariantInfo, DateTimeStyles.None, out parsedDate);
+            return DateTime.TryParseExact(date, TmxDateTimeFormat, DateTimeFormatInfo.InvariantInfo, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal, out parsedDate);
         }
 
         public static string ToString(DateTime date)
