@@ -113,14 +113,17 @@ namespace BridaVel.Utilities.CSharp.Common.XML
         /// </summary>
         public static IEnumerable<XElement> GetElements(this XmlReader reader, String matchName)
         {
-            while (reader.Read())
+            Boolean skipRead = false;
+            while (skipRead || reader.Read())
             {
+                skipRead = false;
                 switch (reader.NodeType)
                 {
                     case XmlNodeType.Element:
                         if (reader.Name == matchName)
                         {
                             XElement e = XNode.ReadFrom(reader) as XElement;
+                            skipRead = true;
                             if (e != null)
                                 yield return e;
                         }
@@ -208,13 +211,13 @@ namespace BridaVel.Utilities.CSharp.Common.XML
                             : reader.Name == matchName;
                         if (matched)
                         {
-                            XElement result = new XElement(reader.Name);
+                            XElement result = new XElement(GetXName(reader));
 
                             if (!reader.HasAttributes)
                                 return result;
 
                             while (reader.MoveToNextAttribute())
-                                result.Add(new XAttribute(reader.Name, reader.Value));
+                                result.Add(new XAttribute(GetXName(reader), reader.Value));
 
                             reader.MoveToElement();
                             return result;
@@ -226,10 +229,17 @@ namespace BridaVel.Utilities.CSharp.Common.XML
             return null;
         }
 
+        private static XName GetXName(XmlReader reader)
+        {
+            return reader.Prefix.Length == 0
+                ? XName.Get(reader.Name)
+                : XName.Get(reader.LocalName, reader.NamespaceURI);
+        }
+
         /// <summary>
         /// Drops characters outside the XML 1.0 Char ranges, or writes the replacement string in
-        /// their place. Read returns UTF-16 units, so surrogate halves fall outside every tested
-        /// range and are replaced too.
+        /// their place. Read returns UTF-16 units, so a valid surrogate pair is copied as is, while
+        /// a lone surrogate half is replaced.
         /// </summary>
         public static Stream FilterInvalidCharacters(Stream stream, Encoding encoding, String replace = "")
         {
@@ -243,6 +253,11 @@ namespace BridaVel.Utilities.CSharp.Common.XML
                     {
                         if ((ch >= 0x20 && ch <= 0xD7FF) || ch == 9 || ch == 10 || ch == 13 || (ch >= 0xE000 && ch <= 0xFFFD) || (ch >= 0x10000 && ch <= 0x10FFFF))
                             sw.Write(Convert.ToChar(ch));
+                        else if (Char.IsHighSurrogate((Char)ch) && sr.Peek() >= 0 && Char.IsLowSurrogate((Char)sr.Peek()))
+                        {
+                            sw.Write((Char)ch);
+                            sw.Write((Char)sr.Read());
+                        }
                         else
                             sw.Write(replace);
                     }
@@ -360,15 +375,22 @@ namespace BridaVel.Utilities.CSharp.Common.XML
         }
         #endregion
         /// <summary>
-        /// Filters single UTF-16 units, so each half of a surrogate pair fails IsXmlChar and is
-        /// dropped.
+        /// Filters UTF-16 units, keeping valid surrogate pairs and dropping lone surrogate halves.
         /// </summary>
         public static string FilterInvalidXmlCharacters(string inputString)
         {
             var sb = new StringBuilder();
-            foreach (char ch in inputString)
+            for (int i = 0; i < inputString.Length; i++)
+            {
+                char ch = inputString[i];
                 if (XmlConvert.IsXmlChar(ch))
                     sb.Append(ch);
+                else if (i + 1 < inputString.Length && XmlConvert.IsXmlSurrogatePair(inputString[i + 1], ch))
+                {
+                    sb.Append(ch).Append(inputString[i + 1]);
+                    i++;
+                }
+            }
 
             return sb.ToString();
         }
