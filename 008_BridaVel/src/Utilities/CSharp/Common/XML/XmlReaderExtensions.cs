@@ -80,9 +80,8 @@ namespace BridaVel.Utilities.CSharp.Common.XML
                     result.Append(reader.Name);
                     result.Append(' ');
                     result.Append(reader.Value);
-                    // A DOCTYPE is closed with "?>" here, the same ending used for processing
-                    // instructions.
-                    result.Append("?>");
+                    // A DOCTYPE is closed with ">", unlike processing instructions.
+                    result.Append('>');
                     break;
 
                 case XmlNodeType.Element:
