@@ -37,12 +37,12 @@ namespace BridaVel.Utilities.CSharp.Common.Xliff
         public PreviewQuality? quality;
 
         /// <summary>
-        /// view and quality are read through .Value, so this throws when either is null.
+        /// view and quality may be null, in which case they format as empty text.
         /// </summary>
         public override string ToString()
         {
             return String.Format("[pageIndex=\"{0}\" view=\"{1}\" requestTime=\"{2}\" sessionId=\"{3}\" quality=\"{4}\" ]",
-                pageIndex, view.Value, requestTime, sessionId, quality.Value);
+                pageIndex, view, requestTime, sessionId, quality);
         }
     }
 }
