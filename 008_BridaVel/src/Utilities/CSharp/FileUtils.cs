@@ -351,7 +351,7 @@ namespace BridaVel.Utilities.CSharp
                         fileByteCounter += 2;
                         codedAsUTF8 = true;
                     }
-                    else if (fileBytes[fileByteCounter] >= 0xE0 && fileBytes[fileByteCounter] <= 0xF0
+                    else if (fileBytes[fileByteCounter] >= 0xE0 && fileBytes[fileByteCounter] <= 0xEF
                              && fileBytes[fileByteCounter + 1] >= 0x80 && fileBytes[fileByteCounter + 1] < 0xC0
                              && fileBytes[fileByteCounter + 2] >= 0x80 && fileBytes[fileByteCounter + 2] < 0xC0)
                     {
