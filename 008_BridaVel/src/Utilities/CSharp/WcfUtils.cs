@@ -409,6 +409,11 @@ namespace BridaVel.Utilities.CSharp {
             }
             if (isHttp)
             {
+                if (!serverUri.IsDefaultPort)
+                {
+                    addressBuilder.Append(":");
+                    addressBuilder.Append(serverUri.Port);
+                }
                 addressBuilder.Append(serverUri.PathAndQuery);
             }
             addressBuilder.Append(serviceUri.LocalPath);
