@@ -128,7 +128,15 @@ namespace Garletor.MultiTrans.Integration.Jobs
                         {
                             throw new Exception(badResponse.Message);
                         }
+                        else
+                        {
+                            throw new Exception(Core.StringResources.GenericError);
+                        }
                     }
+                }
+                else
+                {
+                    throw new Exception(Core.StringResources.GenericError);
                 }
             }
             catch (AggregateException e) when (e.InnerExceptions.OfType<WebException>().Any()
