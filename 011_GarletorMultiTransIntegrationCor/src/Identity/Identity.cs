@@ -49,7 +49,7 @@ namespace Garletor.MultiTrans.Integration.Core.Identity
                 return false;
             }
 
-            return string.Equals(Key, other.Key) && Credentials.Equals(other.Credentials);
+            return string.Equals(Key, other.Key) && (Credentials == null ? other.Credentials == null : Credentials.Equals(other.Credentials));
         }
 
         #endregion
