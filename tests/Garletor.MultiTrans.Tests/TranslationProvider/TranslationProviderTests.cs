@@ -147,6 +147,24 @@ namespace Garletor.MultiTrans.Tests.TranslationProvider
             Assert.Throws<AggregateException>(() => connection.Login("localhost", ServerFixture.User, "wrong", false));
         }
 
+        /// <summary>
+        /// A log-off ends the server session once: signing in again and disposing the connection
+        /// afterwards don't log the ended session off a second time.
+        /// </summary>
+        [Fact]
+        public void SignInAgainAfterALogOffAndDisposeDontEndTheSessionTwice()
+        {
+            var cache = new EncryptedDisk<Identity>(new IdentityLocator("TranslationProviderTestsIdentity").GetPath());
+            cache.ClearAll();
+            var connection = new SessionConnection(cache, ConnectionType.Translation);
+
+            Assert.True(connection.Login("localhost", ServerFixture.User, ServerFixture.Password, false));
+            connection.LogOff();
+            Assert.True(connection.Login("localhost", ServerFixture.User, ServerFixture.Password, false));
+            connection.LogOff();
+            connection.Dispose();
+        }
+
         [Fact]
         public void ConcordanceHighlightsWholeWordsOnly()
         {

@@ -37,8 +37,8 @@ namespace Garletor.MultiTrans.Integration.Core.Services.Providers
         public ClientSession ClientSession { get; private set; }
 
         /// <summary>
-        /// ClientSession is logged off and disposed but not set to null, so a later LogOff or
-        /// Dispose reaches the same instance again.
+        /// ClientSession is logged off, disposed and set to null, so a later LogOff or
+        /// Dispose does not reach the same instance again.
         /// </summary>
         public override void LogOff()
         {
@@ -47,6 +47,7 @@ namespace Garletor.MultiTrans.Integration.Core.Services.Providers
             {
                 ClientSession.Logoff();
                 ClientSession.Dispose();
+                ClientSession = null;
             }
 
             var logger = LogManager.GetCurrentClassLogger();
