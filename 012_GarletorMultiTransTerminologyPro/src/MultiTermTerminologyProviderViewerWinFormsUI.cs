@@ -33,7 +33,7 @@ namespace Garletor.MultiTrans.TerminologyProvider
 
         public bool SupportsTerminologyProviderUri(Uri terminologyProviderUri)
         {
-            return true;
+            return terminologyProviderUri != null && string.Equals(terminologyProviderUri.Scheme, "multitrans", StringComparison.OrdinalIgnoreCase);
         }
 
         public void JumpToTerm(IEntry entry)
@@ -45,9 +45,9 @@ namespace Garletor.MultiTrans.TerminologyProvider
 					   .FirstOrDefault(tb => string.Equals(termbaseEntry.TermbaseId, tb.ProjectTermbase.Id.ToString(),
 						   StringComparison.InvariantCulture));
 
-				// Needs a loaded termbase, so a jump before the control was first shown is only
-				// logged.
-				if(termbaseVm != null && _loadedTermbase != null)
+				// Needs a loaded termbase and a built viewer, so a jump before the viewer exists is
+				// only logged.
+				if(termbaseVm != null && _loadedTermbase != null && _termbaseViewer != null)
 				{
 					// Switching termbases rebuilds the viewer, because each view model is bound to
 					// a single termbase.
