@@ -32,7 +32,7 @@ namespace Garletor.MultiTrans.TerminologyProvider
     {
         public bool SupportsTerminologyProviderUri(Uri terminologyProviderUri)
         {
-            return true;
+            return terminologyProviderUri != null && string.Equals(terminologyProviderUri.Scheme, "multitrans", StringComparison.OrdinalIgnoreCase);
         }
 
         public Uri TerminologyProviderUri { get; private set; }
@@ -160,8 +160,8 @@ namespace Garletor.MultiTrans.TerminologyProvider
         {
             OptionsView optionsWindow = new OptionsView();
             WindowInteropHelper windowInteropHelper = new WindowInteropHelper(optionsWindow);
-            // GetParentForm can return null, and then .Handle throws.
-            windowInteropHelper.Owner = GetParentForm().Handle;
+            // GetParentForm can return null, and then the window has no owner.
+            windowInteropHelper.Owner = GetParentForm()?.Handle ?? IntPtr.Zero;
             optionsWindow.DataContext = new OptionsViewModel(optionsWindow, provider);
             // A dialog closed without a result counts as not changed.
             bool? flag = optionsWindow.ShowDialog();
