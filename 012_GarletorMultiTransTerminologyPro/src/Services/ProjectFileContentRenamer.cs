@@ -23,6 +23,8 @@ namespace Garletor.MultiTrans.TerminologyProvider.Services
         /// </summary>
         private readonly object _lockObject = new object();
 
+        private string _failedFilePath;
+
         /// <summary>
         /// Renames the project content from 'findText' to 'replaceWith'.
         /// </summary>
@@ -60,24 +62,23 @@ namespace Garletor.MultiTrans.TerminologyProvider.Services
         /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
         private void ProjectsControllerOnCurrentProjectChanged(object sender, EventArgs e)
         {
+            var activeForm = ApplicationInstance.GetActiveForm();
+
+            // With no active form there is no UI thread to marshal to, so the change is
+            // dropped.
+            if (activeForm == null) return;
+
+            // The handler re-invokes itself on the form's UI thread, so the project checks
+            // below always run on that thread.
+            if (activeForm.InvokeRequired)
+            {
+                activeForm.Invoke((MethodInvoker) delegate { ProjectsControllerOnCurrentProjectChanged(sender, e); });
+                return;
+            }
+
             lock (_lockObject)
             {
-                var activeForm = ApplicationInstance.GetActiveForm();
-
-                // With no active form there is no UI thread to marshal to, so the change is
-                // dropped.
-                if (activeForm == null) return;
-
-                // The handler re-invokes itself on the form's UI thread, so the project checks
-                // below always run on that thread.
-                if (activeForm.InvokeRequired)
-                {
-                    activeForm.Invoke((MethodInvoker) delegate { ProjectsControllerOnCurrentProjectChanged(sender, e); });
-                }
-                else
-                {
-                    CheckProjectFile();
-                }
+                CheckProjectFile();
             }
         }
 
@@ -105,7 +106,8 @@ namespace Garletor.MultiTrans.TerminologyProvider.Services
                         // Returning here leaves the project open and untouched, so a project that
                         // is reopened after the replacement finds no match and is not closed
                         // again.
-                        if (!content.Contains(_findText))
+                        if (!content.Contains(_findText)
+                            || string.Equals(selectedProjectInfo.FilePath, _failedFilePath, StringComparison.OrdinalIgnoreCase))
                         {
                             return;
                         }
@@ -157,7 +159,7 @@ namespace Garletor.MultiTrans.TerminologyProvider.Services
             }
             catch
             {
-                // ignored
+                _failedFilePath = filePath;
             }
         }
 
