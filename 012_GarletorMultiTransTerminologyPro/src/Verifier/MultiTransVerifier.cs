@@ -313,10 +313,11 @@ namespace Garletor.MultiTrans.TerminologyProvider.Verifier
         {
             var result = new TermbaseSettings();
 
-            while (xmlReader.Read())
+            while (!xmlReader.EOF)
             {
                 if (xmlReader.NodeType != System.Xml.XmlNodeType.Element)
                 {
+                    xmlReader.Read();
                     continue;
                 }
 
@@ -359,6 +360,10 @@ namespace Garletor.MultiTrans.TerminologyProvider.Verifier
                 else if (xmlReader.Name == "IsCustom")
                 {
                     result.IsCustom = bool.TryParse(xmlReader.ReadInnerXml(), out var isCustom) && isCustom;
+                }
+                else
+                {
+                    xmlReader.Read();
                 }
             }
 
@@ -445,7 +450,7 @@ namespace Garletor.MultiTrans.TerminologyProvider.Verifier
             {
                 var termbaseSettings = ReadTermbaseSettings(mtProjectTb.SettingsXML);
 
-                if (Uri.TryCreate(termbaseSettings.Path, UriKind.Absolute, out var uri))
+                if (Uri.TryCreate(termbaseSettings?.Path, UriKind.Absolute, out var uri))
                 {
                     return new Uri($"multitrans://{uri?.Host}");
                 }

@@ -164,6 +164,24 @@ namespace Garletor.MultiTrans.Tests.TerminologyProvider
             Assert.Equal(new[] { $"Warning: {PluginResources.Verifier_MissingTargetTerm} (2)" }, messages);
         }
 
+        /// <summary>
+        /// The termbase settings the host writes hold more elements than the path, with no
+        /// whitespace between them; the verifier still finds the server in them.
+        /// </summary>
+        [Fact]
+        public void VerifierReadsThePathAmongOtherTermbaseSettings()
+        {
+            var options = Options();
+            Provider(options);
+            TerminologyCommands.AddProjectTermbase(CurrentProject, options);
+            CurrentProject.GetTermbaseConfiguration().Termbases.Single().SettingsXML =
+                $"<TermbaseSettings><IsOpen>true</IsOpen><Path>multitrans://{ServerFixture.Host}</Path><Filter>0</Filter></TermbaseSettings>";
+
+            var messages = TerminologyCommands.RunVerifier(options, new[] { new SegmentPair("1", "The dog sleeps in the garden.", "Le chien dort dans le parc.") });
+
+            Assert.Equal(new[] { $"Warning: {PluginResources.Verifier_MissingTargetTerm} (1)" }, messages);
+        }
+
         [Fact]
         public void DisabledProjectTermbaseGetsNoProviderAndNoVerification()
         {
