@@ -24,7 +24,7 @@ namespace Garletor.MultiTrans.TerminologyProvider.Verifier.Service
         private ISegment _originalTarget;
         private bool _sourceHasRevisions;
         private bool _targetHasRevisions;
-        private readonly object _lockObject = new object();
+        private static readonly object _lockObject = new object();
         /// <summary>
         /// Values are cast from TermBaseResult.status; Refused and Misspelled are reported as
         /// forbidden.
