@@ -102,7 +102,7 @@ namespace Garletor.MultiTrans.TerminologyProvider.Verifier.Settings
             // Commits the edit before the bundle is written to the project, so the project
             // receives the saved values.
             _controlSettings.EndEdit();
-            _project.UpdateSettings(_controlSettings.SettingsBundle);
+            _project?.UpdateSettings(_controlSettings.SettingsBundle);
         }
 
         public override void Cancel()
