@@ -41,8 +41,8 @@ namespace Garletor.MultiTrans.TerminologyProvider.ViewModel
         {
             _window = window;
             _provider = provider;
-            // GetTermbases returns null when not logged in, and the ObservableCollection
-            // constructor rejects a null sequence, so opening the window logged out throws here.
+            // GetTermbases returns an empty list when not logged in, so the window opens with
+            // nothing to select.
             Termbases = new ObservableCollection<Termbase>(GetTermbases());
         }
 
@@ -242,7 +242,7 @@ namespace Garletor.MultiTrans.TerminologyProvider.ViewModel
             {
                 // The caller hands this straight to the ObservableCollection constructor, which
                 // does not accept null.
-                return null;
+                return new List<Termbase>();
             }
 
             var loadedTermbases = new List<Termbase>();
