@@ -60,13 +60,13 @@ namespace Garletor.MultiTrans.TerminologyProvider.ViewModel
             {
                 // With no entry given, the first term is selected; SourceTerms is null here if the
                 // term base had no Terms.
-                SelectedTerm = SourceTerms.FirstOrDefault();
+                SelectedTerm = SourceTerms?.FirstOrDefault();
             }
             else
             {
                 // GroupId is an int and TermId a string, so the comparison goes through GroupId's
                 // text form.
-                SelectedTerm = SourceTerms.FirstOrDefault(tgvm => string.Equals(tgvm.GroupId.ToString(), termbaseEntry.TermId, StringComparison.InvariantCulture));
+                SelectedTerm = SourceTerms?.FirstOrDefault(tgvm => string.Equals(tgvm.GroupId.ToString(), termbaseEntry.TermId, StringComparison.InvariantCulture));
             }
         }
 
