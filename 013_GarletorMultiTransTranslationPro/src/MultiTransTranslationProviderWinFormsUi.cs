@@ -197,7 +197,7 @@ namespace Garletor.MultiTrans.TranslationProvider
             var view = new OptionsView();
             var windowInteropHelper = new WindowInteropHelper(view)
             {
-                Owner = GetParentForm().Handle
+                Owner = GetParentForm()?.Handle ?? IntPtr.Zero
             };
 
             view.DataContext = new OptionsViewModel(view, provider);
