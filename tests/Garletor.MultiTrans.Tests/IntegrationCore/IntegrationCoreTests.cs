@@ -10,7 +10,7 @@ using Xunit;
 namespace Garletor.MultiTrans.Tests.IntegrationCore
 {
     /// <summary>
-    /// The shared core (011): remembered identities and the rules connections read addresses and
+    /// The shared core: remembered identities and the rules connections read addresses and
     /// credentials by.
     /// </summary>
     public class IntegrationCoreTests

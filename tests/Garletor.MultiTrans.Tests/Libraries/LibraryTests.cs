@@ -11,7 +11,7 @@ using Xunit;
 namespace Garletor.MultiTrans.Tests.Libraries
 {
     /// <summary>
-    /// Rules of the client libraries (001-009) that the plug-ins' jobs rest on.
+    /// Rules of the client libraries (BridaVel.*, MultiTrans.SearchAPI) that the plug-ins' jobs rest on.
     /// </summary>
     public class LibraryTests
     {

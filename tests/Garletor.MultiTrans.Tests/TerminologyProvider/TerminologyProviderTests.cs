@@ -21,7 +21,7 @@ using Xunit;
 namespace Garletor.MultiTrans.Tests.TerminologyProvider
 {
     /// <summary>
-    /// The terminology provider (012) as the host example joins it: factory -> provider -> search,
+    /// The terminology provider as the host example joins it: factory -> provider -> search,
     /// the viewer's view models, the verifier's lifecycle and its settings page, against the server
     /// stand-in.
     /// </summary>

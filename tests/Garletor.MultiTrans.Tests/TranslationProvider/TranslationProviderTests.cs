@@ -20,7 +20,7 @@ using Xunit;
 namespace Garletor.MultiTrans.Tests.TranslationProvider
 {
     /// <summary>
-    /// The translation provider (013) as the host example joins it: factory -> provider -> language
+    /// The translation provider as the host example joins it: factory -> provider -> language
     /// direction -> search, against the server stand-in.
     /// </summary>
     [Collection(ServerCollection.Name)]

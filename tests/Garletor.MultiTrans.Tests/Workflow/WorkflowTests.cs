@@ -25,7 +25,7 @@ using Xunit;
 namespace Garletor.MultiTrans.Tests.Workflow
 {
     /// <summary>
-    /// The workflow plug-in (010) and 011's REST client against the server stand-in's REST API,
+    /// The workflow plug-in and the core's REST client against the server stand-in's REST API,
     /// joined as the host example joins them.
     /// </summary>
     [Collection(ServerCollection.Name)]
