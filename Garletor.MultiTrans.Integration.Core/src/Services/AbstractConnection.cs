@@ -67,7 +67,7 @@ namespace Garletor.MultiTrans.Integration.Core.Services
             {
                 Credentials.Password = null;
             }
-            LoginStatusChangedHandler(false);
+            OnLoginStatusChanged(false);
         }
 
         public virtual bool GetUserCredentials()
@@ -210,10 +210,9 @@ namespace Garletor.MultiTrans.Integration.Core.Services
 
         #endregion
 
-        public void LoginStatusChangedHandler(bool updatedValue)
+        public void OnLoginStatusChanged(bool updatedValue)
         {
-            var handler = LoginStatusChanged;
-            handler?.Invoke(this, updatedValue);
+            LoginStatusChanged?.Invoke(this, updatedValue);
         }
 
     }

@@ -50,8 +50,7 @@ namespace Garletor.MultiTrans.Integration.Core.Services.Providers
                 ClientSession = null;
             }
 
-            var logger = LogManager.GetCurrentClassLogger();
-            logger.Info("Logged off");
+            LogManager.GetCurrentClassLogger().Info("Logged off");
         }
 
         /// <summary>
@@ -86,7 +85,7 @@ namespace Garletor.MultiTrans.Integration.Core.Services.Providers
             ClientSessionResult loginResult = Login(Uri, Credentials);
             ClientSession = loginResult.Session;
             IsLoggedIn = loginResult.Succeeded;
-            LoginStatusChangedHandler(IsLoggedIn);
+            OnLoginStatusChanged(IsLoggedIn);
 
             if (IsLoggedIn)
             {

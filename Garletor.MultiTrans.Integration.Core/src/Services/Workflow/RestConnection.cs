@@ -115,7 +115,7 @@ namespace Garletor.MultiTrans.Integration.Core.Services.Workflow
             var auth = Login(Uri, Credentials);
             IsLoggedIn = auth.SuccessfulLogin;
             // Listeners are notified for both outcomes, including a failed login.
-            LoginStatusChangedHandler(IsLoggedIn);
+            OnLoginStatusChanged(IsLoggedIn);
 
             // The identity is saved only after a successful authentication.
             if (IsLoggedIn)

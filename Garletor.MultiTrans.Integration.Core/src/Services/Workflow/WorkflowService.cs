@@ -58,7 +58,7 @@ namespace Garletor.MultiTrans.Integration.Core.Services.Workflow
             {
                 // A token comes back as a bare string result; any other shape on a 200 is treated
                 // as an error body or a failed request.
-                if (response.Status == 200 && response.Result.GetType().Name == "String")
+                if (response.Status == (int)ResponseStatus.Success && response.Result.GetType().Name == "String")
                 {
                     return new Authentication { Token = response.Result.ToString(), SuccessfulLogin = true };
                 }
@@ -92,7 +92,7 @@ namespace Garletor.MultiTrans.Integration.Core.Services.Workflow
 
             if (response != null)
             {
-                if (response.Status == 200 && GetConcreteType<ProjectResponse>(response.Result, out _))
+                if (response.Status == (int)ResponseStatus.Success && GetConcreteType<ProjectResponse>(response.Result, out _))
                 {
                     return true;
                 }
@@ -117,7 +117,7 @@ namespace Garletor.MultiTrans.Integration.Core.Services.Workflow
 
             if (response != null)
             {
-                if (response.Status == 200 && GetConcreteType<List<Project>>(response.Result, out var result))
+                if (response.Status == (int)ResponseStatus.Success && GetConcreteType<List<Project>>(response.Result, out var result))
                 {
                     return result;
                 }
@@ -144,7 +144,7 @@ namespace Garletor.MultiTrans.Integration.Core.Services.Workflow
             var query = $"token={_connection.RestToken}";
 
             var response = RestUtils.GetCall<GenericResponse>(RestPointGroup.Task, RestPoint.GetTasks, query);
-            if (response != null && response.Status == 200 &&
+            if (response != null && response.Status == (int)ResponseStatus.Success &&
                 GetConcreteType<Tasks>(response.Result, out var result))
             {
                 taskList.TaskList.AddRange(result.TaskList);
@@ -210,11 +210,11 @@ namespace Garletor.MultiTrans.Integration.Core.Services.Workflow
                 {
                     // Any non-file reply is read as a GenericResponse; a BadResponse message wins,
                     // otherwise the description is shown.
-                    var badResponse = httpResponse.Content.ReadAsAsync<GenericResponse>().Result;
+                    var errorResponse = httpResponse.Content.ReadAsAsync<GenericResponse>().Result;
                     var message = StringResources.GenericError;
-                    if (badResponse != null)
+                    if (errorResponse != null)
                     {
-                        message = GetConcreteType<BadResponse>(badResponse.Result, out var strBad) ? strBad.Message : badResponse.Description;
+                        message = GetConcreteType<BadResponse>(errorResponse.Result, out var badResponse) ? badResponse.Message : errorResponse.Description;
                     }
                     return new SimpleBooleanCallResponse(false, message);
                 }
@@ -229,14 +229,13 @@ namespace Garletor.MultiTrans.Integration.Core.Services.Workflow
         {
             HttpClient client = RestUtils.GetClient();
 
-            string fullQuery = $"token={_connection.RestToken}";
-            string relativePath =  RestUtils.GetFullQuery(RestPointGroup.Task, RestPoint.UpdateTaskWithPackage, fullQuery);
+            string query = $"token={_connection.RestToken}";
+            string relativePath =  RestUtils.GetFullQuery(RestPointGroup.Task, RestPoint.UpdateTaskWithPackage, query);
 
             var body = new StringContent(JsonConvert.SerializeObject(data), Encoding.UTF8);
             body.Headers.ContentType = new MediaTypeHeaderValue("application/json");
             
-            var response = client.PutAsync(relativePath, body).Result;
-            return response;
+            return client.PutAsync(relativePath, body).Result;
         }
         #endregion
         

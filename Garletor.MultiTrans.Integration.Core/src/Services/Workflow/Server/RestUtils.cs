@@ -35,14 +35,14 @@ namespace Garletor.MultiTrans.Integration.Core.Services.Workflow.Server
             return attributes.Length > 0 ? attributes[0].Description : value.ToString();
         }
 
-        public static string GetFullQuery(RestPointGroup restPointGroup, RestPoint restPoint, string queryFormat)
+        public static string GetFullQuery(RestPointGroup restPointGroup, RestPoint restPoint, string query)
 
         {
             var restPointGroupString = GetEnumDescription(restPointGroup);
             var restPointString = GetEnumDescription(restPoint);
 
 
-            return string.Format(QueryFormatWithGroup, restPointGroupString, restPointString, queryFormat);
+            return string.Format(QueryFormatWithGroup, restPointGroupString, restPointString, query);
         }
 
         /// <summary>
@@ -62,7 +62,7 @@ namespace Garletor.MultiTrans.Integration.Core.Services.Workflow.Server
             return httpClient;
         }
 
-        public static T GetCall<T>(RestPointGroup restPointGroup, RestPoint restPoint, string queryFormat)
+        public static T GetCall<T>(RestPointGroup restPointGroup, RestPoint restPoint, string query)
         {
 
             HttpClient httpClient = GetClient();
@@ -71,7 +71,7 @@ namespace Garletor.MultiTrans.Integration.Core.Services.Workflow.Server
             var restPointGroupString = GetEnumDescription(restPointGroup);
             var restPointString = GetEnumDescription(restPoint);
 
-            var relativePath = string.Format(QueryFormatWithGroup, restPointGroupString, restPointString, queryFormat);
+            var relativePath = string.Format(QueryFormatWithGroup, restPointGroupString, restPointString, query);
             // Blocks on the async call; doing this on a UI thread can stall the thread until the
             // request completes.
             var httpResponseMessage = httpClient.GetAsync(relativePath).Result;
@@ -86,13 +86,13 @@ namespace Garletor.MultiTrans.Integration.Core.Services.Workflow.Server
             return default(T);
         }
 
-        public static T GetCall<T>(RestPoint restPoint, string queryFormat)
+        public static T GetCall<T>(RestPoint restPoint, string query)
         {
             HttpClient httpClient = GetClient();
 
             var restPointString = GetEnumDescription(restPoint);
 
-            var relativePath = string.Format(QueryFormat, restPointString, queryFormat);
+            var relativePath = string.Format(QueryFormat, restPointString, query);
             var httpResponseMessage = httpClient.GetAsync(relativePath).Result;
             if (httpResponseMessage.IsSuccessStatusCode)
             {
@@ -103,15 +103,15 @@ namespace Garletor.MultiTrans.Integration.Core.Services.Workflow.Server
             return default(T);
         }
 
-        public static async System.Threading.Tasks.Task<T> GetCallAsync<T>(RestPointGroup restPoint, string query)
+        public static async System.Threading.Tasks.Task<T> GetCallAsync<T>(RestPointGroup restPointGroup, string query)
         {
             HttpClient httpClient = GetClient();
 
-            var restPointString = GetEnumDescription(restPoint);
+            var restPointGroupString = GetEnumDescription(restPointGroup);
 
             // Only the group's description fills the endpoint segment; the query is appended after
             // "?".
-            var relativePath = string.Format(QueryFormat, restPointString, query);
+            var relativePath = string.Format(QueryFormat, restPointGroupString, query);
             var httpResponseMessage = await httpClient.GetAsync(relativePath);
             if (httpResponseMessage.IsSuccessStatusCode)
             {
@@ -132,8 +132,7 @@ namespace Garletor.MultiTrans.Integration.Core.Services.Workflow.Server
             var response = client.PostAsync(uri, body).Result;
             if (response.IsSuccessStatusCode)
             {
-                var createResponse = response.Content.ReadAsAsync<T>().Result;
-                return createResponse;
+                return response.Content.ReadAsAsync<T>().Result;
             }
 
             Console.WriteLine("Internal server Error");
@@ -151,8 +150,7 @@ namespace Garletor.MultiTrans.Integration.Core.Services.Workflow.Server
             var response = client.PostAsync(uri, body).Result;
             if (response.IsSuccessStatusCode)
             {
-                var createResponse = response.Content.ReadAsAsync<T>().Result;
-                return createResponse;
+                return response.Content.ReadAsAsync<T>().Result;
             }
 
             // A 405 is raised as an exception instead of the usual default(T), so sign-in callers

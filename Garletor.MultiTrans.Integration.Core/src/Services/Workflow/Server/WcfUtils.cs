@@ -153,14 +153,14 @@ namespace Garletor.MultiTrans.Integration.Core.Services.Workflow.Server
         /// </summary>
         private static CustomBinding CreateNetHttpBindingNoTransport()
         {
-            CustomBinding _bicCustomHTTPSBinding = new CustomBinding()
+            CustomBinding binding = new CustomBinding()
             {
                 OpenTimeout = DefaultOpenConnectionTimeout,
                 SendTimeout = DefaultCommunicationTimeout,
                 ReceiveTimeout = DefaultCommunicationTimeout
             };
 
-            BinaryMessageEncodingBindingElement _txtMsgEncodingBinding = new BinaryMessageEncodingBindingElement
+            BinaryMessageEncodingBindingElement binaryEncodingElement = new BinaryMessageEncodingBindingElement
             {
                 ReaderQuotas =
                     {
@@ -168,8 +168,8 @@ namespace Garletor.MultiTrans.Integration.Core.Services.Workflow.Server
                         MaxStringContentLength = int.MaxValue,
                     }
             };
-            _bicCustomHTTPSBinding.Elements.Add(_txtMsgEncodingBinding);
-            return _bicCustomHTTPSBinding;
+            binding.Elements.Add(binaryEncodingElement);
+            return binding;
         }
 
         public static EndpointAddress CreateEndPointAddress(ConnectionProtocol connectionProtocol, string serverAddress, string servicePath)

@@ -11,9 +11,9 @@ namespace Garletor.MultiTrans.Integration.Core.Services.Providers.Terminology.Se
         public int TermGroupId { get; set; }
         public int Id          { get; set; }
 
-        public ServerTerm(IServerLanguage language, int groupId, int id, string translation) {
+        public ServerTerm(IServerLanguage language, int groupId, int id, string text) {
             Language    = language;
-            Text        = translation;
+            Text        = text;
             TermGroupId = groupId;
             Id          = id;
         }
