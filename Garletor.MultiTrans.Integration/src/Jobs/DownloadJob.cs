@@ -49,7 +49,7 @@ namespace Garletor.MultiTrans.Integration.Jobs
             ProgressReported?.Invoke(this,progress);
             Thread.Sleep(3000);
 
-            bool isExceptionThrow;
+            bool failed;
             string result;
             
             try
@@ -67,14 +67,14 @@ namespace Garletor.MultiTrans.Integration.Jobs
 
                 // Reading Result waits for the download; a failure surfaces as an
                 // AggregateException and is caught below.
-                isExceptionThrow = !fileData.Result.IsSuccesful;
+                failed = !fileData.Result.IsSuccesful;
                 result = fileData.Result.Response;
             }
             catch (Exception exception)
             {
                 LogManager.GetCurrentClassLogger().Error(exception, $"Error occurred during Package download for {_taskId}");
 
-                isExceptionThrow = true;
+                failed = true;
                 result = exception.Message;
             }
 
@@ -82,7 +82,7 @@ namespace Garletor.MultiTrans.Integration.Jobs
             // into a failure with the cancel message.
             JobFinishedArgs jobFinished = new JobFinishedArgs
             {
-                Success = !(_jobCanceled || isExceptionThrow),
+                Success = !(_jobCanceled || failed),
                 Result = _jobCanceled ? PluginResources.DownloadJobCancelled : result
             };
             JobCompleted?.Invoke(this,jobFinished);

@@ -9,6 +9,7 @@ using Garletor.Desktop.IntegrationApi.Interfaces;
 using Garletor.Desktop.IntegrationApi.Jobs;
 using Garletor.MultiTrans.Integration.Core.Extensions;
 using Garletor.MultiTrans.Integration.Core.Services.Workflow;
+using Garletor.MultiTrans.Integration.Core.Services.Workflow.Server.Constants;
 using Garletor.MultiTrans.Integration.Core.Services.Workflow.Server.Project.Requests;
 using Garletor.MultiTrans.Integration.Core.Services.Workflow.Server.Project.Responses;
 using Garletor.MultiTrans.Integration.Jobs.Exceptions;
@@ -113,7 +114,7 @@ namespace Garletor.MultiTrans.Integration.Jobs
 
                     if (innerResponse != null)
                     {
-                        if (innerResponse.Status == 200)
+                        if (innerResponse.Status == (int)ResponseStatus.Success)
                         {
                             // The local project is found by the task ID stored in its settings; if
                             // none matches, no project is completed.

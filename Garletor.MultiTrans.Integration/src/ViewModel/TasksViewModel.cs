@@ -24,8 +24,8 @@ namespace Garletor.MultiTrans.Integration.ViewModel
     public class TasksViewModel:INotifyPropertyChanged, IDisposable
     {
         private ObservableCollection<TaskViewModel> _tasks = new ObservableCollection<TaskViewModel>();
-        private bool _isLoggedOutButtonEnabled;
-        private bool _isLoggedInButtonEnabled;
+        private bool _isLogoutButtonEnabled;
+        private bool _isLoginButtonEnabled;
         private TaskViewModel _selectedTask;
 
         private ICommand _loginCommand;
@@ -63,20 +63,20 @@ namespace Garletor.MultiTrans.Integration.ViewModel
 
         public bool IsLogoutButtonEnabled
         {
-            get => _isLoggedOutButtonEnabled;
+            get => _isLogoutButtonEnabled;
             set
             {
-                _isLoggedOutButtonEnabled = value;
+                _isLogoutButtonEnabled = value;
                 OnPropertyChanged(nameof(IsLogoutButtonEnabled));
             }
         }
 
         public bool IsLoginButtonEnabled
         {
-            get => _isLoggedInButtonEnabled;
+            get => _isLoginButtonEnabled;
             set
             {
-                _isLoggedInButtonEnabled = value;
+                _isLoginButtonEnabled = value;
                 OnPropertyChanged(nameof(IsLoginButtonEnabled));
             }
         }
@@ -113,7 +113,7 @@ namespace Garletor.MultiTrans.Integration.ViewModel
 
         public ICommand LogoutCommand
         {
-            get { return _logoutCommand ?? (_logoutCommand = new CommandHandler(OpenLogOutPopup, true)); }
+            get { return _logoutCommand ?? (_logoutCommand = new CommandHandler(LogOff, true)); }
         }
 
         public ICommand LoginCommand
@@ -164,7 +164,7 @@ namespace Garletor.MultiTrans.Integration.ViewModel
             }
         }
 
-        private void OpenLogOutPopup()
+        private void LogOff()
         {
             if (_connection == null)
             {
