@@ -77,7 +77,7 @@ namespace BridaVel.SearchML
         /// <summary>
         /// Returns css-format, that represents format in formatting
         /// </summary>
-        public static string CType(this SmlFormatting format)
+        public static string CssClasses(this SmlFormatting format)
         {
             var result = new List<string>();
             if (format.Bold == State.On) result.Add("bold");

@@ -241,7 +241,7 @@ namespace BridaVel.SearchML
         {
             if (!string.IsNullOrEmpty(text))
             {
-                var temp = new List<string>();
+                var tokens = new List<string>();
                 var index = 0;
                 var last = text.Length - 1;
                 string token = getNextToken(text, ref index, last);
@@ -252,7 +252,7 @@ namespace BridaVel.SearchML
                     {
                         // Both the opening and closing p tags become line feeds, so one paragraph
                         // adds two of them.
-                        temp.Add("\n");
+                        tokens.Add("\n");
                     }
                     else if (isTag(token))
                     {
@@ -261,19 +261,19 @@ namespace BridaVel.SearchML
                         // the exact r and t tags.
                         if (tag.StartsWith("r", StringComparison.Ordinal) || tag.StartsWith("t", StringComparison.Ordinal))
                         {
-                            temp.Add(token);
+                            tokens.Add(token);
                         }
                     }
                     else
                     {
-                        temp.Add(FilterInvalidChars(token));
+                        tokens.Add(FilterInvalidChars(token));
                     }
                     token = getNextToken(text, ref index, last);
                 }
 
                 var result = new StringBuilder();
                 string openTagName = null;
-                foreach (var token2 in temp)
+                foreach (var token2 in tokens)
                 {
                     // A close tag that does not match the open tag is dropped, and only one tag is
                     // tracked at a time, so nesting is flattened.
@@ -371,9 +371,9 @@ namespace BridaVel.SearchML
             // Only text that contains numeric character references is decoded and checked; other
             // text is returned unchanged.
             if (text.IndexOf("&#", StringComparison.Ordinal) < 0) return text;
-            string temp = WebUtility.HtmlDecode(text);
-            var builder = new StringBuilder(temp.Length);
-            foreach (char ch in temp)
+            string decoded = WebUtility.HtmlDecode(text);
+            var builder = new StringBuilder(decoded.Length);
+            foreach (char ch in decoded)
             {
                 // Only characters allowed in XML 1.0 are kept; surrogate code units are also
                 // replaced, because they fall outside both ranges.

@@ -550,7 +550,6 @@ namespace BridaVel.SearchML
             // it gives the index of the first existing format that is not wholly before the
             // source.
             int insertPosition = ~mFormatting.BinarySearch(source, new SmlFormattingInterceptionBasedComparer());
-            int insertHere = insertPosition;
             SmlFormatting format = null;
             List<SmlFormatting> intercepted = new List<SmlFormatting>(4);
             // Every existing format that overlaps the source is lifted out, so the pieces that
@@ -588,7 +587,7 @@ namespace BridaVel.SearchML
                 else
                     splits.Add(source);
             }
-            mFormatting.InsertRange(insertHere, splits);
+            mFormatting.InsertRange(insertPosition, splits);
         }
 
         private IEnumerable<SmlFormatting> interceptFormats(SmlFormatting source, SmlFormatting target)
@@ -870,7 +869,7 @@ namespace BridaVel.SearchML
                 writeStyleAttribute(writer, SmlElementName.SpellError, formatting.SpellError);
                 // Script is written as its number, while parsing reads it with Enum.TryParse,
                 // which accepts either the number or the name.
-                writeAttribute(writer, SmlElementName.Script, formatting.Script == 0 ? null : ((int)formatting.Script).ToString());
+                writeAttribute(writer, SmlElementName.Script, formatting.Script == ScriptType.None ? null : ((int)formatting.Script).ToString());
                 writeStyleAttribute(writer, SmlElementName.Selected, formatting.Selected ? State.On : State.None);
                 writeColorAttribute(writer, SmlElementName.Color, formatting.Color);
                 writeColorAttribute(writer, SmlElementName.BackColor, formatting.BackColor);
@@ -975,8 +974,7 @@ namespace BridaVel.SearchML
         {
             // The comparer never returns 0, so the complement is always a valid index. Tags with
             // equal positions go after the existing ones.
-            int tagInsertPos = mTags.BinarySearch(tag, new SmlTagComparer());
-            return ~tagInsertPos;
+            return ~mTags.BinarySearch(tag, new SmlTagComparer());
         }
         #endregion
 
