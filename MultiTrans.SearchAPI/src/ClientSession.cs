@@ -179,8 +179,7 @@ namespace MultiTrans.SearchAPI {
             }
 
             using (MultiTransSearchClient searchClient = GetMultiTransSearchClient()) {
-                var rawGroup = searchClient.GetTermGroup(Token, term.Language.TermBaseId, term.TermGroupId);
-                return ConvertTermGroup(rawGroup, languages.GetById);
+                return ConvertTermGroup(searchClient.GetTermGroup(Token, term.Language.TermBaseId, term.TermGroupId), languages.GetById);
             }
         }
 
@@ -200,8 +199,7 @@ namespace MultiTrans.SearchAPI {
 
         public List<TM> GetTMs() {
             using (TMServiceClient proxy = GetTMServiceClient()) {
-                string xmlTree = proxy.getTMTree(_userName, _directorySession.Token, null);
-                return ParseTMTree(xmlTree);
+                return ParseTMTree(proxy.getTMTree(_userName, _directorySession.Token, null));
             }
         }
 

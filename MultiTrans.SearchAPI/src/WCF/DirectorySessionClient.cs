@@ -23,7 +23,7 @@ namespace MultiTrans.SearchAPI.WCF {
         public DirectorySession Login(string userName, string password) {
             // The password argument must already be hashed; ClientSession hashes it before
             // calling.
-            return WcfCall(channel => channel.login(userName, password, MultiTransClient, (string)null), 2);
+            return WcfCall(channel => channel.login(userName, password, MultiTransClient, null), 2);
         }
 
         public Dictionary<string, string> GetLanguageMappings(string providerName) {
