@@ -267,13 +267,13 @@ namespace BridaVel.Languages
         /// <summary>
         /// This method returns a list of localized language given the uiLanguageIsoCode (3 letter iso)
         /// </summary>
-        /// <param name="iso3LetterCode"></param>
+        /// <param name="uiLanguageIsoCode"></param>
         /// <returns></returns>
-        public List<LocalizedLanguage> GetLocalizedList(string iso3LetterCode)
+        public List<LocalizedLanguage> GetLocalizedList(string uiLanguageIsoCode)
         {
             // The list follows the key order of the collection; each display name uses the same
             // fallback chain as getDisplayName.
-            return mLanguages.Select(l => new LocalizedLanguage() { Iso3Code = l.Value.Iso3LetterCode, DisplayName = l.Value.getDisplayName(iso3LetterCode) }).ToList();
+            return mLanguages.Select(l => new LocalizedLanguage() { Iso3Code = l.Value.Iso3LetterCode, DisplayName = l.Value.getDisplayName(uiLanguageIsoCode) }).ToList();
         }
 
         /// <summary>
@@ -518,21 +518,21 @@ namespace BridaVel.Languages
             foreach (var link in mLink)
             {
                 XmlElement xLink = doc.CreateElement("LanguagePair");
-                XmlAttribute xAttrIso1 = doc.CreateAttribute("iso1");
-                xAttrIso1.Value = link.Key;
-                xLink.Attributes.Append(xAttrIso1);
-                xAttrIso1 = doc.CreateAttribute("iso2");
-                xAttrIso1.Value = link.Value;
-                xLink.Attributes.Append(xAttrIso1);
+                XmlAttribute xAttr = doc.CreateAttribute("iso1");
+                xAttr.Value = link.Key;
+                xLink.Attributes.Append(xAttr);
+                xAttr = doc.CreateAttribute("iso2");
+                xAttr.Value = link.Value;
+                xLink.Attributes.Append(xAttr);
                 xRoot.AppendChild(xLink);
             }
             return doc.OuterXml;
         }
 
-        public void link(string iso1, string iso2)
+        public void link(string iso1, string path)
         {
             // Unlike addLink, this overwrites any existing entry for iso1.
-            mLink[iso1] = iso2;
+            mLink[iso1] = path;
         }
 
         public void breaklink(string iso1, string iso2)
