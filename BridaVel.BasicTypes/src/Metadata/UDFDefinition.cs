@@ -295,8 +295,8 @@ namespace BridaVel.BasicTypes.Metadata
             // from any depth, not only under "Choices".
             if (element.Descendants("UdfChoice") != null)
             {
-                foreach (var list in element.Descendants("UdfChoice"))
-                    def.UDFChoices.Add(UDFChoice.Parse(list));
+                foreach (var choiceElement in element.Descendants("UdfChoice"))
+                    def.UDFChoices.Add(UDFChoice.Parse(choiceElement));
             }
             return def;
         }
@@ -352,9 +352,9 @@ namespace BridaVel.BasicTypes.Metadata
             if (this.UDFChoices != null)
             {
                 clone.UDFChoices = new List<UDFChoice>();
-                foreach (var list in this.UDFChoices)
+                foreach (var choice in this.UDFChoices)
                 {
-                    clone.UDFChoices.Add(list.Clone());
+                    clone.UDFChoices.Add(choice.Clone());
                 }
             }
             return clone;

@@ -13,8 +13,7 @@ namespace BridaVel.BasicTypes.Search
         /// </summary>
         public static string readString(BinaryReader reader)
         {
-            int size = reader.ReadInt32();
-            return new string(reader.ReadChars(size));
+            return new string(reader.ReadChars(reader.ReadInt32()));
         }
 
         /// <summary>
@@ -22,8 +21,7 @@ namespace BridaVel.BasicTypes.Search
         /// </summary>
         public static void skipString(BinaryReader reader)
         {
-            int size = reader.ReadInt32();
-            Char[] chars = reader.ReadChars(size);
+            reader.ReadChars(reader.ReadInt32());
         }
     }
 }

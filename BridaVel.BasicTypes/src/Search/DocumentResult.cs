@@ -145,7 +145,7 @@ namespace BridaVel.BasicTypes.Search
         {
             if (other is DocumentResult)
             {
-                if ((object)this == (object)other)
+                if (this == other)
                     return 0;
                 if (isFullSegment && other.isFullSegment)
                 {

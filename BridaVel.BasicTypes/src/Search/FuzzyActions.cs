@@ -34,8 +34,7 @@ namespace BridaVel.BasicTypes.Search
             int count = reader.ReadInt32();
             for (var i = 0; i < count; ++i)
             {
-                EditAction action = deserializeAction(reader);
-                Add(action);
+                Add(deserializeAction(reader));
             }
         }
 

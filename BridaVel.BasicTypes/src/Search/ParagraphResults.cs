@@ -615,11 +615,11 @@ namespace BridaVel.BasicTypes.Search
         }
 
         /// <summary>
-        /// Not called within the shown code.
+        /// Nothing calls this.
         /// </summary>
         private void mergeTermBaseSubsegments(SentenceResults target, SentenceResults source)
         {
-            bool sorted = false;
+            bool needsSort = false;
 
             // merge TermBase subsegments
             foreach (var searchResult in source)
@@ -628,11 +628,11 @@ namespace BridaVel.BasicTypes.Search
                 {
                     searchResult.isFullSegment = false;
                     target.add(searchResult);
-                    sorted = true;
+                    needsSort = true;
                 }
             }
 
-            if (sorted)
+            if (needsSort)
                 target.sort(prioritizeAPM);
         }
 

@@ -29,7 +29,7 @@ namespace BridaVel.BasicTypes.Search
         {
             // A leading type byte 0 is written here but not read by deserialize, so the reader
             // must consume it first.
-            writer.Write((byte)0);
+            writer.Write(akReplace);
             base.serialize(writer);
             SerializeUtil.writeString(writer, mOrgWord);
             SerializeUtil.writeString(writer, mNewWord);

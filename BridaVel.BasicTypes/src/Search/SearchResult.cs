@@ -449,8 +449,7 @@ namespace BridaVel.BasicTypes.Search
 		{
 			// The score is held as a fraction, so 0.85 is formatted as 85 with the caller's format
 			// string.
-			float fm = this.mFuzzyMatch * 100;
-			return string.Format( fmtStr, fm );
+			return string.Format( fmtStr, this.mFuzzyMatch * 100 );
 		}
 
 		public bool HasPenalties()

@@ -13,19 +13,19 @@ namespace BridaVel.BasicTypes.Search
     /// </summary>
     public static SearchResult deserialize(BinaryReader reader)
     {
-      SearchResult type = null;
+      SearchResult result = null;
       switch (reader.ReadByte())
       {
-        case SearchResultSource.TermBase: type = new TermBaseResult(); break;
-        case SearchResultSource.TextBase: type = new TextBaseResult(); break;
-        case SearchResultSource.APM: type = new APMResult(); break;
-        case SearchResultSource.MT: type = new MTResult(); break;
+        case SearchResultSource.TermBase: result = new TermBaseResult(); break;
+        case SearchResultSource.TextBase: result = new TextBaseResult(); break;
+        case SearchResultSource.APM: result = new APMResult(); break;
+        case SearchResultSource.MT: result = new MTResult(); break;
         // None and unknown tags return null without reading further, so the stream is left right
         // after the tag byte.
         default: return null;
       }
-      type.deserialize(reader);
-      return type;
+      result.deserialize(reader);
+      return result;
     }
   }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using BridaVel.BasicTypes.TermBase;
 
 namespace BridaVel.BasicTypes.Search
 {
@@ -12,7 +13,7 @@ namespace BridaVel.BasicTypes.Search
         {
             // A null id list is a valid state; Equals passes it to matchIds as it stands.
             ids = null;
-            searchTags = 19;
+            searchTags = TagBits.Default;
             selectPreferred = true;
         }
 

@@ -3,6 +3,7 @@ using System.IO;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
+using BridaVel.BasicTypes.TermBase;
 
 
 namespace BridaVel.BasicTypes.Search
@@ -173,9 +174,9 @@ namespace BridaVel.BasicTypes.Search
     {
       switch (tags)
       {
-        case 4: return 100;
-        case 0: return 10;
-        case 1: return 1;
+        case Tags.Prefered: return 100;
+        case Tags.Accepted: return 10;
+        case Tags.Temporary: return 1;
         default: return 0;
       }
     }

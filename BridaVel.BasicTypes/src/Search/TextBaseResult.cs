@@ -124,7 +124,7 @@ namespace BridaVel.BasicTypes.Search
     protected override int getAccuracy()
     {
       // Confirmed matches get a higher accuracy than unconfirmed.
-      return (mIsConfirmed) ? 110 : 100;
+      return (mIsConfirmed) ? CONFIRMED_ALIGN_ACCURACY : UNCONFIRMED_ALIGN_ACCURACY;
     }
 
     #endregion
@@ -174,8 +174,8 @@ namespace BridaVel.BasicTypes.Search
       writer.Write(mIsConfirmed);
       writer.Write(mIsStrictMatch);
       writer.Write(mPlaceables);
-      writer.Write((float)mFormattingScore);
-      writer.Write((float)mTagsScore);
+      writer.Write(mFormattingScore);
+      writer.Write(mTagsScore);
       writeMetadata(writer);
     }
 

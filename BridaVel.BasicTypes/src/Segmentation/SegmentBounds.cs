@@ -101,10 +101,10 @@ namespace BridaVel.BasicTypes.Segmentation
             if (index >= 0 && index < count)
             {
                 SegmentRange range = mBounds[index];
-                int temp = range.upperBound;
+                int oldUpperBound = range.upperBound;
                 range.upperBound = leftBound;
                 mBounds[index] = range;
-                addBound(rightBound, temp);
+                addBound(rightBound, oldUpperBound);
             }
         }
 
@@ -159,15 +159,15 @@ namespace BridaVel.BasicTypes.Segmentation
                 {
                     // Here the cut lies inside one range. The range keeps the part before lBound,
                     // and the part after uBound is added back as a separate range.
-                    int temp = range.upperBound;
+                    int oldUpperBound = range.upperBound;
                     range.upperBound = lBound - 1;
                     if (range.lowerBound > range.upperBound)
                         deleteAt(i);
                     else
                         mBounds[i] = range;
 
-                    if (uBound < temp)
-                        addBound(uBound + 1, temp);
+                    if (uBound < oldUpperBound)
+                        addBound(uBound + 1, oldUpperBound);
                 }
                 else if (position == (((int)RangePosition.INSIDE << 4) | (int)RangePosition.RIGHT))
                 {
