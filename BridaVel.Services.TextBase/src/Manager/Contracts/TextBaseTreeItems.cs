@@ -37,8 +37,8 @@ namespace BridaVel.Services.TextBase.Manager.Contracts
                 {
                     var folder = (TextBaseFolder) item;
 
-                    foreach (var matchFolder in Find(folder, path))
-                        yield return matchFolder;
+                    foreach (var matchItem in Find(folder, path))
+                        yield return matchItem;
                 }
             }
         }

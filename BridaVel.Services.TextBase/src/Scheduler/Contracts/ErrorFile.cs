@@ -37,7 +37,7 @@ namespace BridaVel.Services.TextBase.Scheduler.Contracts
 		/// </summary>
 		public object Clone()
 		{
-			return this.MemberwiseClone() as ErrorFile;
+			return this.MemberwiseClone();
 		}
 
 		private Int32 mTupleIdx;

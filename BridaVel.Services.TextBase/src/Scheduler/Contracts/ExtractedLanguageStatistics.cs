@@ -38,7 +38,7 @@ namespace BridaVel.Services.TextBase.Scheduler.Contracts
 		/// </summary>
 		public object Clone()
 		{
-			return this.MemberwiseClone() as ExtractedLanguageStatistics;
+			return this.MemberwiseClone();
 		}
 
 		private string mIsoCode;

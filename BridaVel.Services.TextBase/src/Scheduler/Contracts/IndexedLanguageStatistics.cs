@@ -42,7 +42,7 @@ namespace BridaVel.Services.TextBase.Scheduler.Contracts
         /// </summary>
         public object Clone()
         {
-            return (IndexedLanguageStatistics)this.MemberwiseClone();
+            return this.MemberwiseClone();
         }
 
         #endregion ICloneable Members

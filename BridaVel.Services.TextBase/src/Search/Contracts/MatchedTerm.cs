@@ -68,20 +68,20 @@ namespace BridaVel.Services.TextBase.Search.Contracts
 			string translation)
 		{
 			HitTranslation tran;
-			string t;
+			string key;
 			// A null or empty translation is grouped under a single space, so all empty
 			// translations fall together.
-			t = (String.IsNullOrEmpty(translation) ? " " : translation.ToLower());
-			if (mTranslationHash.ContainsKey(t))
+			key = (String.IsNullOrEmpty(translation) ? " " : translation.ToLower());
+			if (mTranslationHash.ContainsKey(key))
 			{
-				tran = mTranslationHash[t] as HitTranslation;
+				tran = mTranslationHash[key] as HitTranslation;
 			}
 			else
 			{
 				// If it's a new term, insert it into the place where we want to show it.
 				tran = new HitTranslation(translation);
 				mTranslations.Add(tran);
-				mTranslationHash.Add(t, tran);
+				mTranslationHash.Add(key, tran);
 			}
 			tran.addHit(hit);
 		}
@@ -110,7 +110,7 @@ namespace BridaVel.Services.TextBase.Search.Contracts
 				double partial = 0;
 				while (pos < mTranslations.Count && partial < all)
 				{
-					double freq = (double)mTranslations[pos].Frequency;
+					double freq = mTranslations[pos].Frequency;
 					if (pos > 0 && freq / all < 0.1)
 					{
 						break;
@@ -120,12 +120,11 @@ namespace BridaVel.Services.TextBase.Search.Contracts
 				}
 				for (int i = 0; i < pos; i++)
 				{
-					double freq = (double)mTranslations[i].Frequency;
+					double freq = mTranslations[i].Frequency;
 					// Percentages are relative to the covered part only and are at least 1. For
 					// frequencies 6 and 4 out of 10, both are covered (the threshold is 8), which
 					// gives 60 and 40.
-					double pct = Math.Max(1, Math.Round(((double)100) * (freq / partial)));
-					mTranslations[i].Percentage = pct;
+					mTranslations[i].Percentage = Math.Max(1, Math.Round(100 * (freq / partial)));
 				}
 			}
 			for (int i = pos; i < mTranslations.Count; i++)
