@@ -67,8 +67,7 @@ public class Language
     {
         get
         {
-            string iso3 = System.Threading.Thread.CurrentThread.CurrentCulture.ThreeLetterISOLanguageName;
-            return GetDisplayName(iso3);
+            return GetDisplayName(System.Threading.Thread.CurrentThread.CurrentCulture.ThreeLetterISOLanguageName);
         }
     }
 

@@ -149,10 +149,9 @@ namespace BridaVel.Services.Directory.Contracts.Audit
         /// </summary>
         public string ToSignatureString()
         {
-            StringBuilder sb = new StringBuilder();
             // Seconds precision only: two timestamps differing below one second give the same
             // string.
-            return sb.Append(TimeStampUTC.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture))
+            return new StringBuilder().Append(TimeStampUTC.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture))
                 .Append(UserAddress)
                 .Append(Application)
                 .Append(Module)
