@@ -32,7 +32,7 @@ namespace BridaVel.Serialization
         /// <summary>
         /// Serializes to memory first, then deflates into the caller's stream.
         /// </summary>
-        public static void SerializeAndCompress<Type>(Type obj, Stream outputStream)
+        public static void SerializeAndCompress<T>(T obj, Stream outputStream)
         {
             using (MemoryStream stm = new MemoryStream())
             {
@@ -48,16 +48,16 @@ namespace BridaVel.Serialization
             }
         }
 
-        public static byte[] SerializeAndCompress<Type>(Type obj)
+        public static byte[] SerializeAndCompress<T>(T obj)
         {
             using (MemoryStream outputStream = new MemoryStream())
             {
-                SerializeAndCompress<Type>(obj, outputStream);
+                SerializeAndCompress<T>(obj, outputStream);
                 return outputStream.ToArray();
             }
         }
 
-        public static Type DecompressAndDeserialize<Type>(Stream inputStream)
+        public static T DecompressAndDeserialize<T>(Stream inputStream)
         {
             using (MemoryStream stm = new MemoryStream())
             {
@@ -68,30 +68,30 @@ namespace BridaVel.Serialization
                     cmpstm.CopyTo(stm);
                 }
                 stm.Position = 0;
-                return Deserialize<Type>(stm);
+                return Deserialize<T>(stm);
             }
         }
 
 
 
-        public static void Serialize<Type>(Type obj, Stream outputStream)
+        public static void Serialize<T>(T obj, Stream outputStream)
         {
             // Binary XML with no dictionary or session; disposing the writer flushes it into
             // outputStream.
             using (XmlDictionaryWriter writer = XmlDictionaryWriter.CreateBinaryWriter(outputStream, null, null, false))
             {
-                DataContractSerializer binFmt = new DataContractSerializer(typeof(Type));
+                DataContractSerializer binFmt = new DataContractSerializer(typeof(T));
                 binFmt.WriteObject(writer, obj);
             }
         }
 
-        public static Type Deserialize<Type>(Stream inputStream)
+        public static T Deserialize<T>(Stream inputStream)
         {
             // Max quotas lift size limits on large or deeply nested payloads; the reader must
             // match the binary writer used by Serialize.
             XmlDictionaryReader reader = XmlDictionaryReader.CreateBinaryReader(inputStream, XmlDictionaryReaderQuotas.Max);
-            DataContractSerializer binFmt = new DataContractSerializer(typeof(Type));
-            return (Type)binFmt.ReadObject(reader);
+            DataContractSerializer binFmt = new DataContractSerializer(typeof(T));
+            return (T)binFmt.ReadObject(reader);
         }
     }
 }

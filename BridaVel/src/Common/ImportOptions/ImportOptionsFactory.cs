@@ -76,7 +76,7 @@ namespace BridaVel.Common.ImportOptions
                 option.OptionId = OPTION_ID_SkipHiddenText;
                 option.DescriptionId = "optSkipHiddenText";
                 option.OptionFlag = ImportOptionFlag.None;
-                option.Value = (bool)false;
+                option.Value = false;
                 option.FormatSpecific = new List<Common.Types.XliffDocumentType>(new Common.Types.XliffDocumentType[] { Common.Types.XliffDocumentType.DOC, Common.Types.XliffDocumentType.DOCX, Common.Types.XliffDocumentType.RTF });
 
                 return option;
@@ -96,7 +96,7 @@ namespace BridaVel.Common.ImportOptions
                 // Defaults keep OptionFlag in step with Value: options that start true carry their
                 // mapped flag, and those that start false carry None.
                 option.OptionFlag = ImportOptionFlag.TrackChanges;
-                option.Value = (bool)true;
+                option.Value = true;
 
                 return option;
             }
@@ -111,7 +111,7 @@ namespace BridaVel.Common.ImportOptions
                 option.OptionId = OPTION_ID_SkipNonAlphabeticalSegments;
                 option.DescriptionId = "optSkipNonAlphabeticalSegments";
                 option.OptionFlag = ImportOptionFlag.SkipNonAlphabeticalSegments;
-                option.Value = (bool)true;
+                option.Value = true;
 
                 return option;
             }
@@ -125,7 +125,7 @@ namespace BridaVel.Common.ImportOptions
                 option.OptionId = OPTION_ID_DisableSegmentation;
                 option.DescriptionId = "optDisableSegmentation";
                 option.OptionFlag = ImportOptionFlag.None;
-                option.Value = (bool)false;
+                option.Value = false;
 
                 return option;
             }
@@ -139,7 +139,7 @@ namespace BridaVel.Common.ImportOptions
                 option.OptionId = OPTION_ID_ValidateImportFile;
                 option.DescriptionId = "optValidateImportFile";
                 option.OptionFlag = ImportOptionFlag.None;
-                option.Value = (bool)false;
+                option.Value = false;
                 option.FormatSpecific = new List<Common.Types.XliffDocumentType>(new Common.Types.XliffDocumentType[] { Common.Types.XliffDocumentType.XML });
                 // Kept out of ToXml output because it is marked XliffEditorOnly.
                 option.XliffEditorOnly = true;
@@ -155,7 +155,7 @@ namespace BridaVel.Common.ImportOptions
                 option.OptionId = OPTION_ID_SkipSpeakerNotes;
                 option.DescriptionId = "optSkipSpeakerNotes";
                 option.OptionFlag = ImportOptionFlag.None;
-                option.Value = (bool)false;
+                option.Value = false;
                 option.FormatSpecific = new List<Common.Types.XliffDocumentType>(new Common.Types.XliffDocumentType[] { Common.Types.XliffDocumentType.PPTX, Common.Types.XliffDocumentType.PPT });
 
                 return option;
@@ -170,7 +170,7 @@ namespace BridaVel.Common.ImportOptions
                 option.OptionId = OPTION_ID_SkipMasterSlides;
                 option.DescriptionId = "optSkipMasterSlides";
                 option.OptionFlag = ImportOptionFlag.None;
-                option.Value = (bool)false;
+                option.Value = false;
                 option.FormatSpecific = new List<Common.Types.XliffDocumentType>(new Common.Types.XliffDocumentType[] { Common.Types.XliffDocumentType.PPTX, Common.Types.XliffDocumentType.PPT, Common.Types.XliffDocumentType.ODP });
 
                 return option;
@@ -185,7 +185,7 @@ namespace BridaVel.Common.ImportOptions
                 option.OptionId = OPTION_ID_SkipHiddenCells;
                 option.DescriptionId = "optSkipHiddenCells";
                 option.OptionFlag = ImportOptionFlag.SkipHiddenCells;
-                option.Value = (bool)true;
+                option.Value = true;
                 option.FormatSpecific = new List<Common.Types.XliffDocumentType>(new Common.Types.XliffDocumentType[] { Common.Types.XliffDocumentType.XLSX, Common.Types.XliffDocumentType.XLS });
 
                 return option;
@@ -200,7 +200,7 @@ namespace BridaVel.Common.ImportOptions
                 option.OptionId = OPTION_ID_TranslateWorksheetNames;
                 option.DescriptionId = "optTranslateWorksheetNames";
                 option.OptionFlag = ImportOptionFlag.None;
-                option.Value = (bool)false;
+                option.Value = false;
                 option.FormatSpecific = new List<Common.Types.XliffDocumentType>(new Common.Types.XliffDocumentType[] { Common.Types.XliffDocumentType.XLSX, Common.Types.XliffDocumentType.XLS });
 
                 return option;
@@ -215,7 +215,7 @@ namespace BridaVel.Common.ImportOptions
                 option.OptionId = OPTION_ID_SkipPhoneticText;
                 option.DescriptionId = "optSkipPhoneticText";
                 option.OptionFlag = ImportOptionFlag.SkipPhoneticText;
-                option.Value = (bool)true;
+                option.Value = true;
                 option.FormatSpecific = new List<Common.Types.XliffDocumentType>(new Common.Types.XliffDocumentType[] { Common.Types.XliffDocumentType.XLSX, Common.Types.XliffDocumentType.XLS });
 
                 return option;
@@ -230,7 +230,7 @@ namespace BridaVel.Common.ImportOptions
                 option.OptionId = OPTION_ID_MIFExtractVariableDefinition;
                 option.DescriptionId = "optMIFExtractVariableDefinition";
                 option.OptionFlag = ImportOptionFlag.None;
-                option.Value = (bool)false;
+                option.Value = false;
                 option.FormatSpecific = new List<Common.Types.XliffDocumentType>(new Common.Types.XliffDocumentType[] { Common.Types.XliffDocumentType.MIF });
 
                 return option;
@@ -244,7 +244,7 @@ namespace BridaVel.Common.ImportOptions
                 option.OptionId = OPTION_ID_MIFExtractXrefDefinition;
                 option.DescriptionId = "optMIFExtractXRefDefinition";
                 option.OptionFlag = ImportOptionFlag.None;
-                option.Value = (bool)false;
+                option.Value = false;
                 option.FormatSpecific = new List<Common.Types.XliffDocumentType>(new Common.Types.XliffDocumentType[] { Common.Types.XliffDocumentType.MIF });
 
                 return option;
@@ -258,7 +258,7 @@ namespace BridaVel.Common.ImportOptions
                 option.OptionId = OPTION_ID_MIFExctractParagraphDefinition;
                 option.DescriptionId = "optMIFExtractParagraphDefinition";
                 option.OptionFlag = ImportOptionFlag.None;
-                option.Value = (bool)false;
+                option.Value = false;
                 option.FormatSpecific = new List<Common.Types.XliffDocumentType>(new Common.Types.XliffDocumentType[] { Common.Types.XliffDocumentType.MIF });
 
                 return option;
@@ -273,7 +273,7 @@ namespace BridaVel.Common.ImportOptions
                 option.OptionId = OPTION_ID_IdmlImportMasterSpreads;
                 option.DescriptionId = "optIdmlImportMasterSpreads";
                 option.OptionFlag = ImportOptionFlag.IdmlImportMasterSpreads;
-                option.Value = (bool)true;
+                option.Value = true;
                 option.FormatSpecific = new List<Common.Types.XliffDocumentType>(new Common.Types.XliffDocumentType[] { Common.Types.XliffDocumentType.IDML });
 
                 return option;
@@ -288,7 +288,7 @@ namespace BridaVel.Common.ImportOptions
                 option.OptionId = OPTION_ID_SkipHiddednPowerPointSlides;
                 option.DescriptionId = "optSkipHiddednPowerPointSlides";
                 option.OptionFlag = ImportOptionFlag.SkipHiddednPowerPointSlides;
-                option.Value = (bool)true;
+                option.Value = true;
                 option.FormatSpecific = new List<Common.Types.XliffDocumentType>(new Common.Types.XliffDocumentType[] { Common.Types.XliffDocumentType.PPT, Common.Types.XliffDocumentType.PPTX });
 
                 return option;
@@ -304,7 +304,7 @@ namespace BridaVel.Common.ImportOptions
                 option.OptionId = OPTION_ID_BreakOnBr;
                 option.DescriptionId = "optBreakOnBr";
                 option.OptionFlag = ImportOptionFlag.None;
-                option.Value = (bool)false;
+                option.Value = false;
                 option.FormatSpecific = new List<Common.Types.XliffDocumentType>(new Common.Types.XliffDocumentType[]
                 {
                     Common.Types.XliffDocumentType.IDML,
@@ -324,7 +324,7 @@ namespace BridaVel.Common.ImportOptions
                 option.OptionId = OPTION_ID_BreakOnEOL;
                 option.DescriptionId = "optBreakOnEOL";
                 option.OptionFlag = ImportOptionFlag.None;
-                option.Value = (bool)false;
+                option.Value = false;
                 option.FormatSpecific = new List<Common.Types.XliffDocumentType>(new Common.Types.XliffDocumentType[] {
                     Common.Types.XliffDocumentType.HTML,
                     Common.Types.XliffDocumentType.XML
@@ -342,7 +342,7 @@ namespace BridaVel.Common.ImportOptions
                 option.OptionId = OPTION_ID_CompressSkeleton;
                 option.DescriptionId = "optCompressSkeleton";
                 option.OptionFlag = ImportOptionFlag.CompressSkeleton;
-                option.Value = (bool)true;
+                option.Value = true;
 
                 return option;
             }

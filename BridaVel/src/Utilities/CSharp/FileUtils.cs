@@ -483,7 +483,7 @@ namespace BridaVel.Utilities.CSharp
                 while (File.Exists(finalFullPath))
                 {
                     i++;
-                    string fileName = string.Format("{0}({1}){2}", fileNameWithoutExtension.ToString(), i.ToString(),
+                    string fileName = string.Format("{0}({1}){2}", fileNameWithoutExtension, i.ToString(),
                                                     extension);
                     finalFullPath = Path.Combine(directory, fileName);
                 }

@@ -13,7 +13,6 @@ namespace BridaVel.Utilities.CSharp {
     /// </summary>
 	public class WcfUtils
 	{
-        //Initialized as per requirement from Multi Timeout Issue.
         static readonly TimeSpan DefaultOpenConnectionTimeout = TimeSpan.FromMinutes(1);
         static readonly TimeSpan DefaultCommunicationTimeout = TimeSpan.FromMinutes(3);
         static readonly TimeSpan DefaultStreamingCommunicationTimeout = TimeSpan.FromHours(23);
@@ -60,7 +59,6 @@ namespace BridaVel.Utilities.CSharp {
 						tcpBinding.ReaderQuotas.MaxStringContentLength = int.MaxValue;
 						tcpBinding.ReaderQuotas.MaxArrayLength = int.MaxValue;
 
-						//Added to fix timeout issue.
 						//Please see http://stackoverflow.com/questions/4160668/timeout-issue-with-wcf-restful-service
 
 						tcpBinding.OpenTimeout = DefaultOpenConnectionTimeout;
@@ -80,7 +78,6 @@ namespace BridaVel.Utilities.CSharp {
 						httpBinding.ReaderQuotas.MaxStringContentLength = int.MaxValue;
 						httpBinding.ReaderQuotas.MaxArrayLength = int.MaxValue;
 
-						//Added to fix timeout issue.
 						//Please see http://stackoverflow.com/questions/4160668/timeout-issue-with-wcf-restful-service
 						httpBinding.OpenTimeout = DefaultOpenConnectionTimeout;
 						httpBinding.SendTimeout = DefaultCommunicationTimeout;
@@ -92,7 +89,6 @@ namespace BridaVel.Utilities.CSharp {
 					{
 						CustomBinding myBinding = new CustomBinding();
 
-						//Added to fix timeout issue.
 						//Please see http://stackoverflow.com/questions/4160668/timeout-issue-with-wcf-restful-service
 						myBinding.OpenTimeout = DefaultOpenConnectionTimeout;
 						myBinding.SendTimeout = DefaultCommunicationTimeout;
@@ -122,7 +118,6 @@ namespace BridaVel.Utilities.CSharp {
 						pipeBinding.ReaderQuotas.MaxStringContentLength = int.MaxValue;
 						pipeBinding.ReaderQuotas.MaxArrayLength = int.MaxValue;
 
-						//Added to fix timeout issue.
 						//Please see http://stackoverflow.com/questions/4160668/timeout-issue-with-wcf-restful-service
 						pipeBinding.SendTimeout = DefaultCommunicationTimeout;
 						pipeBinding.ReceiveTimeout = DefaultCommunicationTimeout;
@@ -135,7 +130,6 @@ namespace BridaVel.Utilities.CSharp {
                     basicBinding.ReaderQuotas.MaxStringContentLength = int.MaxValue;
                     basicBinding.ReaderQuotas.MaxArrayLength = int.MaxValue;
 
-                    //Added to fix timeout issue.
                     //Please see http://stackoverflow.com/questions/4160668/timeout-issue-with-wcf-restful-service
                     basicBinding.OpenTimeout = DefaultOpenConnectionTimeout;
                     basicBinding.SendTimeout = DefaultStreamingCommunicationTimeout;
@@ -179,7 +173,6 @@ namespace BridaVel.Utilities.CSharp {
 		private static CustomBinding CreateNetHttpBindingNoTransport()
 		{
 		    var customBinding = new CustomBinding();
-		    //Added to fix timeout issue.
 		    //Please see http://stackoverflow.com/questions/4160668/timeout-issue-with-wcf-restful-service
 		    customBinding.OpenTimeout = DefaultOpenConnectionTimeout;
 		    customBinding.SendTimeout = DefaultCommunicationTimeout;
@@ -204,7 +197,6 @@ namespace BridaVel.Utilities.CSharp {
             basicBinding.ReaderQuotas.MaxStringContentLength = int.MaxValue;
             basicBinding.ReaderQuotas.MaxArrayLength = int.MaxValue;
 
-            //Added to fix timeout issue.
             //Please see http://stackoverflow.com/questions/4160668/timeout-issue-with-wcf-restful-service
             basicBinding.OpenTimeout = DefaultOpenConnectionTimeout;
             basicBinding.SendTimeout = DefaultCommunicationTimeout;
@@ -251,13 +243,11 @@ namespace BridaVel.Utilities.CSharp {
 
 						tcpBinding.MaxReceivedMessageSize = Int32.MaxValue;
 						tcpBinding.ReliableSession.Enabled = false;
-						//Added to fix timeout issue.
 						//Please see http://stackoverflow.com/questions/4160668/timeout-issue-with-wcf-restful-service
 						tcpBinding.OpenTimeout = DefaultOpenConnectionTimeout;
 						//The below properties should be set to true to make the Lookup system work
 						tcpBinding.ReaderQuotas.MaxStringContentLength = int.MaxValue;
 						tcpBinding.ReaderQuotas.MaxArrayLength = int.MaxValue;
-						//Added to fix timeout issue.
 						//Please see http://stackoverflow.com/questions/4160668/timeout-issue-with-wcf-restful-service
 						tcpBinding.SendTimeout = DefaultStreamingCommunicationTimeout;
 						tcpBinding.ReceiveTimeout = DefaultStreamingCommunicationTimeout;
@@ -271,7 +261,6 @@ namespace BridaVel.Utilities.CSharp {
                         httpBinding.ReaderQuotas.MaxStringContentLength = int.MaxValue;
                         httpBinding.ReaderQuotas.MaxArrayLength = int.MaxValue;
 
-                        //Added to fix timeout issue.
                         //Please see http://stackoverflow.com/questions/4160668/timeout-issue-with-wcf-restful-service
                         httpBinding.OpenTimeout = DefaultOpenConnectionTimeout;
                         httpBinding.SendTimeout = DefaultStreamingCommunicationTimeout;
@@ -291,7 +280,6 @@ namespace BridaVel.Utilities.CSharp {
 						httpBinding.ReaderQuotas.MaxStringContentLength = int.MaxValue;
 						httpBinding.ReaderQuotas.MaxArrayLength = int.MaxValue;
 
-						//Added to fix timeout issue.
 						//Please see http://stackoverflow.com/questions/4160668/timeout-issue-with-wcf-restful-service
 						httpBinding.OpenTimeout = DefaultOpenConnectionTimeout;
 						httpBinding.SendTimeout = DefaultStreamingCommunicationTimeout;
@@ -312,7 +300,6 @@ namespace BridaVel.Utilities.CSharp {
 						pipeBinding.ReaderQuotas.MaxStringContentLength = int.MaxValue;
 						pipeBinding.ReaderQuotas.MaxArrayLength = int.MaxValue;
 
-						//Added to fix timeout issue.
 						//Please see http://stackoverflow.com/questions/4160668/timeout-issue-with-wcf-restful-service
 						pipeBinding.OpenTimeout = DefaultOpenConnectionTimeout;
 						pipeBinding.SendTimeout = DefaultStreamingCommunicationTimeout;

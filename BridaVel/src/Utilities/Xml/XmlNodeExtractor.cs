@@ -155,13 +155,13 @@ namespace BridaVel.Utilities.Xml
         {
             if (node != null)
             {
-                string rr = node.Name.LocalName;
+                string path = node.Name.LocalName;
                 if (node.Parent != null)
                 {
-                    rr = GetFullName(node.Parent) + "/" + rr;
+                    path = GetFullName(node.Parent) + "/" + path;
                 }
 
-                return rr;
+                return path;
             }
 
             return string.Empty;

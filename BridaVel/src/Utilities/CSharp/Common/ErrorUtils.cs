@@ -71,8 +71,7 @@ namespace BridaVel.Utilities.CSharp.Common {
 
         private static string Decode(string text) {
             try {
-                var span = new XElement("span", text);
-                return span.Value;
+                return new XElement("span", text).Value;
             }
             catch { return text; }
         }

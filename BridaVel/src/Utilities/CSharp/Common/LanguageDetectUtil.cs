@@ -17,8 +17,7 @@ namespace BridaVel.Utilities.CSharp.Common
         }
 		
 		private static bool Match(this string input, string pattern) {
-            Match match = Regex.Match(input, pattern);
-            return match.Success;
+            return Regex.Match(input, pattern).Success;
         }
 		
 			

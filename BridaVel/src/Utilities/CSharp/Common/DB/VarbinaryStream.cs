@@ -108,7 +108,7 @@ namespace BridaVel.Utilities.CSharp.Common.DB
             }
 
             // see  http://msdn.microsoft.com/en-us/library/ms177523(v=sql.105).aspx for .WRITE use cases.
-            SqlCommand selectCommand = new SqlCommand(
+            SqlCommand updateCommand = new SqlCommand(
             @"UPDATE [dbo].[" + this.mTableName.Replace("]", "]]") + @"]
                     SET [" + this.mBinaryColumn.Replace("]", "]]") + @"].WRITE(@chunk, NULL, NULL)
                     WHERE [" + this.mKeyColumn.Replace("]", "]]") + @"] = @id", this.mConnection)
@@ -118,7 +118,7 @@ namespace BridaVel.Utilities.CSharp.Common.DB
 
             // .WRITE with a NULL offset appends the chunk to the existing value; the column must
             // already be non-NULL for the append to take effect.
-            selectCommand.ExecuteNonQuery();
+            updateCommand.ExecuteNonQuery();
         }
 
         public override int Read(byte[] buffer, int offset, int count)

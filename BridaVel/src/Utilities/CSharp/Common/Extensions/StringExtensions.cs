@@ -70,8 +70,8 @@ namespace BridaVel.Utilities.CSharp.Common.Extensions
             var length = 1;
             while (true)
             {
-                var image = text1.Substring(maxLength - length);
-                int index = text2.IndexOf(image, StringComparison.Ordinal);
+                var pattern = text1.Substring(maxLength - length);
+                int index = text2.IndexOf(pattern, StringComparison.Ordinal);
                 if (index == -1)
                 {
                     return bestOverlap;

@@ -177,10 +177,10 @@ namespace BridaVel.Utilities.CSharp.Common.Localization
 
         private void ProcessRibbonControlAdv(string formName, object control)
         {
-            object ofpm = getValue(control, "OfficeMenu");
-            if (ofpm != null)
+            object officeMenu = getValue(control, "OfficeMenu");
+            if (officeMenu != null)
             {
-                object auxPanel = getValue(ofpm, "AuxPanel");
+                object auxPanel = getValue(officeMenu, "AuxPanel");
                 if (auxPanel != null)
                 {
                     var auxPanelItems = (ToolStripItemCollection)getValue(auxPanel, "Items");
@@ -189,7 +189,7 @@ namespace BridaVel.Utilities.CSharp.Common.Localization
                             Process(formName, item);
                 }
 
-                object mainPanel = getValue(ofpm, "MainPanel");
+                object mainPanel = getValue(officeMenu, "MainPanel");
                 if (mainPanel != null)
                     foreach (ToolStripItem item in (ToolStripItemCollection)getValue(mainPanel, "Items"))
                         Process(formName, item);

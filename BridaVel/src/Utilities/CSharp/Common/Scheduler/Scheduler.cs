@@ -35,11 +35,11 @@ namespace BridaVel.Utilities.CSharp.Common.Scheduler
             {
                 // Inserts before the first job with lower priority, so equal priorities keep FIFO
                 // order. For example, adding 5 to [9,5,1] gives [9,5,5,1].
-                var qJob = mQueue.FindIndex(j => j.Priority < job.Priority);
-                if (qJob == -1)
+                var insertIndex = mQueue.FindIndex(j => j.Priority < job.Priority);
+                if (insertIndex == -1)
                     mQueue.Add(job);
                 else
-                    mQueue.Insert(qJob, job);
+                    mQueue.Insert(insertIndex, job);
                 // Wakes the worker in case it is waiting on an empty queue.
                 mWaitHandle.Set();
                 CheckWorker();

@@ -17,8 +17,7 @@ namespace BridaVel.Utilities.CSharp.Common.SecurityServices
 			{
 				byte[] bytes = GetStringBytes(text);
 				byte[] hash = HashBytes(bytes);
-				string base64Hash = BytesToString(hash);
-				return base64Hash;
+				return BytesToString(hash);
 
 			}
 			catch
@@ -42,14 +41,14 @@ namespace BridaVel.Utilities.CSharp.Common.SecurityServices
 
 		private int GetHashSizeInBytes()
 		{
-			int keySizeInBytes = 0;
+			int hashSizeInBytes = 0;
 
 			using (var engine = CreateHashAlgorithm())
 			{
-				keySizeInBytes = engine.HashSize / 8;
+				hashSizeInBytes = engine.HashSize / 8;
 			}
 
-			return keySizeInBytes;
+			return hashSizeInBytes;
 		}
 
 		private static byte[] CreateMockHash(int hashSizeInBytes)
@@ -72,8 +71,7 @@ namespace BridaVel.Utilities.CSharp.Common.SecurityServices
 		{
 			using (var hasher = CreateHashAlgorithm())
 			{
-				byte[] hash = hasher.ComputeHash(bytes);
-				return hash;
+				return hasher.ComputeHash(bytes);
 			}
 		}
 	}

@@ -9,10 +9,10 @@ namespace BridaVel.Utilities.CSharp.Common.SecurityServices
 	public class Win32User
 	{
 		[DllImport("advapi32.dll", SetLastError = true)]
-		public static extern int LogonUser(String name, String mDomain,
+		public static extern int LogonUser(String name, String domain,
 		   String password, int type, int provider, ref IntPtr ptrHandle);
 		[DllImport("kernel32.dll")]
-		public static extern bool ClosemHandle(int mHandle);
+		public static extern bool CloseHandle(int handle);
 		[DllImport("kernel32.dll", EntryPoint = "CloseHandle")]
 		private static extern bool CloseTokenHandle(IntPtr handle);
 
@@ -39,7 +39,7 @@ namespace BridaVel.Utilities.CSharp.Common.SecurityServices
 
 		public bool logon(int typ)
 		{
-			if (mHandle != 0) ClosemHandle(mHandle);
+			if (mHandle != 0) CloseHandle(mHandle);
 			mHandle = 0;
 			if (mPhHandle != IntPtr.Zero) CloseTokenHandle(mPhHandle);
 			mPhHandle = IntPtr.Zero;
@@ -60,7 +60,7 @@ namespace BridaVel.Utilities.CSharp.Common.SecurityServices
 
 		public void logoff()
 		{
-			if (mHandle != 0) ClosemHandle(mHandle);
+			if (mHandle != 0) CloseHandle(mHandle);
 			mHandle = 0;
 			if (mPhHandle != IntPtr.Zero) CloseTokenHandle(mPhHandle);
 			mPhHandle = IntPtr.Zero;

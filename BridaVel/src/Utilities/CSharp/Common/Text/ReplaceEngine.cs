@@ -49,20 +49,20 @@ namespace BridaVel.Utilities.CSharp.Common.Text
 				int toReplaceIndex = IndexOfReplacement(text, 0, out replacement);
 				if (toReplaceIndex < 0) return text;
 
-				var stringToken = new StringBuilder((int)(text.Length * 1.5));
+				var result = new StringBuilder((int)(text.Length * 1.5));
 				int lastAppended = 0;
 				do
 				{
-					stringToken.Append(text, lastAppended, toReplaceIndex - lastAppended);
-					stringToken.Append(replacement);
+					result.Append(text, lastAppended, toReplaceIndex - lastAppended);
+					result.Append(replacement);
 					lastAppended = toReplaceIndex + 1;
 
 					toReplaceIndex = IndexOfReplacement(text, lastAppended, out replacement);
 
 				} while (toReplaceIndex > 0);
 
-				stringToken.Append(text, lastAppended, text.Length - lastAppended);
-				return stringToken.ToString();
+				result.Append(text, lastAppended, text.Length - lastAppended);
+				return result.ToString();
 			}
 
 			private unsafe int IndexOfReplacement(string text, int start, out string replacement)
@@ -125,20 +125,20 @@ namespace BridaVel.Utilities.CSharp.Common.Text
 				int toReplaceIndex = IndexOfReplacement(text, 0, out toReplace, out replacement);
 				if (toReplaceIndex < 0) return text;
 
-				var stringToken = new StringBuilder(text.Length);
+				var result = new StringBuilder(text.Length);
 				int lastAppended = 0;
 				do
 				{
-					stringToken.Append(text, lastAppended, toReplaceIndex - lastAppended);
-					stringToken.Append(replacement);
+					result.Append(text, lastAppended, toReplaceIndex - lastAppended);
+					result.Append(replacement);
 					lastAppended = toReplaceIndex + toReplace.Length;
 
 					toReplaceIndex = IndexOfReplacement(text, lastAppended, out toReplace, out replacement);
 
 				} while (toReplaceIndex >= 0);
 
-				stringToken.Append(text, lastAppended, text.Length - lastAppended);
-				return stringToken.ToString();
+				result.Append(text, lastAppended, text.Length - lastAppended);
+				return result.ToString();
 			}
 
 			private int IndexOfReplacement(string text, int start, out string toReplace, out T replacement)

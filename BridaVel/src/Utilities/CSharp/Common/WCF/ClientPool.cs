@@ -41,11 +41,11 @@ namespace BridaVel.Utilities.CSharp.Common.WCF
                 }
                 catch (CommunicationException ex)
                 {
-                    var inter=(ICommunicationObject)proxy;
+                    var communicationObject=(ICommunicationObject)proxy;
                     // A FaultException on a proxy that is not Faulted is a service-side error, not
                     // a broken channel, so the proxy goes back to the pool and the error is not
                     // retried.
-                    if (inter.State != CommunicationState.Faulted && ex is FaultException)
+                    if (communicationObject.State != CommunicationState.Faulted && ex is FaultException)
                     {
                         mProxyPool.Put(proxy);
                         throw;
@@ -53,7 +53,7 @@ namespace BridaVel.Utilities.CSharp.Common.WCF
 
                     // A faulted or broken proxy is aborted and not returned to the pool; the next
                     // loop pass gets a fresh one from the factory.
-                    inter.Abort();
+                    communicationObject.Abort();
 
                     retry++;
                     if (retry >= maxRetryCount)
@@ -81,9 +81,9 @@ namespace BridaVel.Utilities.CSharp.Common.WCF
         private T CreateOpenedProxy()
         {
             var proxy = mProxyFactory();
-            var intf=(ICommunicationObject)proxy;
-            if (intf.State == CommunicationState.Created)
-                intf.Open();
+            var communicationObject=(ICommunicationObject)proxy;
+            if (communicationObject.State == CommunicationState.Created)
+                communicationObject.Open();
             return proxy;
         }
     }

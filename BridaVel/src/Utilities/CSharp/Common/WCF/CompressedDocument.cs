@@ -21,8 +21,8 @@ namespace BridaVel.Utilities.CSharp.Common.WCF
                 ms.Write(srcLenBytes, 0, 4);
                 // leaveOpen is true so disposing the DeflateStream flushes the final block without
                 // closing ms before ToArray.
-                using (var gzip = new DeflateStream(ms, CompressionMode.Compress, true))
-                    value.CopyTo(gzip);
+                using (var deflate = new DeflateStream(ms, CompressionMode.Compress, true))
+                    value.CopyTo(deflate);
                 mContent = ms.ToArray();
             }
 
@@ -37,7 +37,7 @@ namespace BridaVel.Utilities.CSharp.Common.WCF
                 throw new InvalidDataException("The compressed document declares an invalid length.");
 
             var output = new MemoryStream();
-            using (var gzip = new DeflateStream(new MemoryStream(mContent, 4, mContent.Length-4), CompressionMode.Decompress))
+            using (var deflate = new DeflateStream(new MemoryStream(mContent, 4, mContent.Length-4), CompressionMode.Decompress))
             {
                 var buffer = new byte[81920];
                 long remaining = srcLen;
@@ -45,7 +45,7 @@ namespace BridaVel.Utilities.CSharp.Common.WCF
                 // was read.
                 while (remaining > 0)
                 {
-                    var read = gzip.Read(buffer, 0, (int)Math.Min(buffer.Length, remaining));
+                    var read = deflate.Read(buffer, 0, (int)Math.Min(buffer.Length, remaining));
                     if (read <= 0)
                         break;
                     output.Write(buffer, 0, read);
