@@ -209,14 +209,13 @@ namespace Garletor.MultiTrans.Integration.ViewModel
         /// </summary>
         private static ObservableCollection<TaskViewModel> CreateTasks(Tasks result)
         {
-            ObservableCollection<TaskViewModel> tasts = new ObservableCollection<TaskViewModel>();
+            ObservableCollection<TaskViewModel> tasks = new ObservableCollection<TaskViewModel>();
             foreach (var task in result.TaskList)
             {
-                TaskViewModel taskViewModel = new TaskViewModel(task);
-                tasts.Add(taskViewModel);
+                tasks.Add(new TaskViewModel(task));
             }
 
-            return tasts;
+            return tasks;
         }
 
         private void ChangeFont(object obj)

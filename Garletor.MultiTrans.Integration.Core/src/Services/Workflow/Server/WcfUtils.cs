@@ -64,7 +64,7 @@ namespace Garletor.MultiTrans.Integration.Core.Services.Workflow.Server
                     //Security mode 'Transport' doesn't support message size setup (255 messages) as per the WSHttpBinding. Therefore, the following config is required as the default Https WCF binding providing by Microsoft. Solution to the 255 issue: https://social.msdn.microsoft.com/Forums/vstudio/en-US/e5f65495-9346-437d-8dd0-edc16a10d556/wcfcomplex-object-message-size-problems-end-error-quotaexceededexception-was-unhandled?forum=wcf#6e1a6e77-c510-4c02-954d-a626187c7fe9
 
                     //create custom https binding with buffer size
-                    CustomBinding _bicCustomHTTPSBinding = new CustomBinding()
+                    CustomBinding customBinding = new CustomBinding()
                     {
                         OpenTimeout = DefaultOpenConnectionTimeout,
                         SendTimeout = DefaultCommunicationTimeout,
@@ -72,7 +72,7 @@ namespace Garletor.MultiTrans.Integration.Core.Services.Workflow.Server
                     };
 
                     //message encoding
-                    TextMessageEncodingBindingElement _txtMsgEncodingBinding = new TextMessageEncodingBindingElement
+                    TextMessageEncodingBindingElement textMessageEncoding = new TextMessageEncodingBindingElement
                     {
                         ReaderQuotas =
                         {
@@ -85,17 +85,17 @@ namespace Garletor.MultiTrans.Integration.Core.Services.Workflow.Server
                     };
                     // Order matters in a CustomBinding: the encoding element must come before the
                     // transport element, which must be last.
-                    _bicCustomHTTPSBinding.Elements.Add(_txtMsgEncodingBinding);
+                    customBinding.Elements.Add(textMessageEncoding);
 
                     //setting transportation protocol & buffer size
-                    _bicCustomHTTPSBinding.Elements.Add(new HttpsTransportBindingElement
+                    customBinding.Elements.Add(new HttpsTransportBindingElement
                     {
                         MaxReceivedMessageSize = int.MaxValue,// reader quota
                         MaxBufferSize = int.MaxValue,// reader quota 
                         MaxBufferPoolSize = int.MaxValue// reader quota
                     });
 
-                    return _bicCustomHTTPSBinding;
+                    return customBinding;
                 case ConnectionProtocol.PIPES:
                     // Named pipes set no OpenTimeout, so the WCF default applies here.
                     NetNamedPipeBinding defaultPipesBiniding = new NetNamedPipeBinding(NetNamedPipeSecurityMode.None)
