@@ -46,20 +46,20 @@ namespace Garletor.MultiTrans.TerminologyProvider
             Assembly thisAssembly = Assembly.GetExecutingAssembly();
             
             // Created on first run, since the file target cannot write into a missing folder.
-            var userProfile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), @"Contoso Plugins", @"Multitrans");
+            var logFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), @"Contoso Plugins", @"Multitrans");
 
-            if (!Directory.Exists(userProfile))
+            if (!Directory.Exists(logFolder))
             {
-                Directory.CreateDirectory(userProfile);
+                Directory.CreateDirectory(logFolder);
             }
             // Rolls the log over at about 10 MB, naming archives by date with a five-digit
             // sequence.
             var fileTarget = new FileTarget("MultitransLogs")
             {
-                FileName = Path.Combine(userProfile, "MultitransLogs.txt"),
+                FileName = Path.Combine(logFolder, "MultitransLogs.txt"),
                 ArchiveAboveSize = 10000000,
                 ArchiveNumbering = ArchiveNumberingMode.Date,
-                ArchiveFileName = userProfile + "/" +
+                ArchiveFileName = logFolder + "/" +
                                   thisAssembly.GetName().Name +
                                   ".log.{#####}.txt"
 

@@ -41,23 +41,23 @@ namespace Garletor.MultiTrans.TerminologyProvider
 	        // Only entries from this provider carry a termbase ID, so any other entry is ignored.
 	        if (entry is ITermbaseEntry termbaseEntry)
 	        {
-				var termbaseVm = _terminologyProvider.Data.Termbases
+				var termbase = _terminologyProvider.Data.Termbases
 					   .FirstOrDefault(tb => string.Equals(termbaseEntry.TermbaseId, tb.ProjectTermbase.Id.ToString(),
 						   StringComparison.InvariantCulture));
 
 				// Needs a loaded termbase and a built viewer, so a jump before the viewer exists is
 				// only logged.
-				if(termbaseVm != null && _loadedTermbase != null && _termbaseViewer != null)
+				if(termbase != null && _loadedTermbase != null && _termbaseViewer != null)
 				{
 					// Switching termbases rebuilds the viewer, because each view model is bound to
 					// a single termbase.
-					if(termbaseVm.ProjectTermbase.Id != _loadedTermbase.ProjectTermbase.Id)
+					if(termbase.ProjectTermbase.Id != _loadedTermbase.ProjectTermbase.Id)
 					{
-						_loadedTermbase = termbaseVm;
+						_loadedTermbase = termbase;
 						CreateTermbaseViewer(_terminologyProvider.Data);
 					}
 
-					_termbaseViewer.JumpToTerm(termbaseEntry, termbaseVm);
+					_termbaseViewer.JumpToTerm(termbaseEntry, termbase);
 					OnSelectedTermChanged(new EntryEventArgs(entry));
 				}
 				else

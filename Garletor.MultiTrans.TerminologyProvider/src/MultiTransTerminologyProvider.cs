@@ -88,7 +88,7 @@ namespace Garletor.MultiTrans.TerminologyProvider
 
 		        // A minimum length of 1 lets single-character subsegments match.
 		        Connection.ClientSession.TermBaseSubsegmentMinLength = 1;
-		        Connection.ClientSession.Options.termBase.searchTags = 0x1f;
+		        Connection.ClientSession.Options.termBase.searchTags = Common.AllTags;
 	        }
 
 			_projectData = new ProjectData(this);
@@ -214,10 +214,10 @@ namespace Garletor.MultiTrans.TerminologyProvider
 
         internal IProjectData Data => _projectData.Get();
         
-        private static IEnumerable<IDescriptiveField> GetDescriptiveFields(IEnumerable<ProjectTermbase> terms)
+        private static IEnumerable<IDescriptiveField> GetDescriptiveFields(IEnumerable<ProjectTermbase> projectTermbases)
         {
 	        // Each project termbase becomes a mandatory field labelled with its ID.
-	        return terms.Select(termbase => new DescriptiveField { Label = termbase.Id.ToString(), Mandatory = true});
+	        return projectTermbases.Select(termbase => new DescriptiveField { Label = termbase.Id.ToString(), Mandatory = true});
         }
     }
 }

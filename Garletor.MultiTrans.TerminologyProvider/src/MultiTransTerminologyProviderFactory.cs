@@ -98,7 +98,7 @@ namespace Garletor.MultiTrans.TerminologyProvider
                 targetLanguages = project.GetProjectInfo().TargetLanguages;
             }
 
-            ProjectDataCache projectDataProvider = new ProjectDataCache(_connection);
+            ProjectDataCache projectDataCache = new ProjectDataCache(_connection);
 
             // Get access to the service(s)
             var resourceProvider = new TerminologyResourceProvider();
@@ -107,7 +107,7 @@ namespace Garletor.MultiTrans.TerminologyProvider
 
             // The last created provider is kept and exposed through TerminologyProvider. It is
             // replaced on each successful call.
-            _terminologyProvider = new MultiTransTerminologyProvider(projectDataProvider, terminologyProviderUri, _terminologySettingsSerializer, terminologyService, project, sourceLanguage, targetLanguages);
+            _terminologyProvider = new MultiTransTerminologyProvider(projectDataCache, terminologyProviderUri, _terminologySettingsSerializer, terminologyService, project, sourceLanguage, targetLanguages);
             return _terminologyProvider;
         }
 

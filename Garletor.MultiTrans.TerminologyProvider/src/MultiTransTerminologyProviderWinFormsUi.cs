@@ -73,11 +73,11 @@ namespace Garletor.MultiTrans.TerminologyProvider
                     targetLanguages = project.GetProjectInfo().TargetLanguages;
                 }
 
-                var projectDataProvider = new ProjectDataCache(connection);
+                var projectDataCache = new ProjectDataCache(connection);
                 var terminologyMapper = new MultiTransTerminologyMapper(new TerminologyResourceProvider());
                 var terminologyService = new TerminologyService(connection, terminologyMapper);
                 var settingsSerializer = new TerminologySettingsSerializer();
-                var provider = new MultiTransTerminologyProvider(projectDataProvider, TerminologyProviderUri, settingsSerializer, terminologyService, project, sourceLanguage, targetLanguages);
+                var provider = new MultiTransTerminologyProvider(projectDataCache, TerminologyProviderUri, settingsSerializer, terminologyService, project, sourceLanguage, targetLanguages);
 
                 // Settings open at once only when the project has no termbase named like
                 // "MultiTrans" yet.
@@ -100,8 +100,7 @@ namespace Garletor.MultiTrans.TerminologyProvider
         private ISessionConnection GetConnection()
         {
             var identityCache = new EncryptedDisk<Integration.Core.Identity.Identity>(new IdentityLocator("MultiTransTerminologyProviderIdentityCredentials").GetPath());
-            var connection = new SessionConnection(identityCache, ConnectionType.Terminology);
-            return connection;
+            return new SessionConnection(identityCache, ConnectionType.Terminology);
         }
 
         public bool Edit(System.Windows.Forms.IWin32Window owner, ITerminologyProvider terminologyProvider)
@@ -164,13 +163,13 @@ namespace Garletor.MultiTrans.TerminologyProvider
             windowInteropHelper.Owner = GetParentForm()?.Handle ?? IntPtr.Zero;
             optionsWindow.DataContext = new OptionsViewModel(optionsWindow, provider);
             // A dialog closed without a result counts as not changed.
-            bool? flag = optionsWindow.ShowDialog();
-            if (!flag.HasValue)
+            bool? dialogResult = optionsWindow.ShowDialog();
+            if (!dialogResult.HasValue)
             {
                 return false;
             }
 
-            return flag.Value;
+            return dialogResult.Value;
 
         }
     }

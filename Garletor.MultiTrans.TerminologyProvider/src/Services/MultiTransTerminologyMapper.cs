@@ -33,7 +33,7 @@ namespace Garletor.MultiTrans.TerminologyProvider.Services
             return termbaseEntries.Select(te => new SearchResultWithTermbaseName
             {
                 Id = te.Id,
-                Language = (ILanguage)te.Languages.Cast<ProviderEntryLanguage>().First(),
+                Language = te.Languages.Cast<ProviderEntryLanguage>().First(),
                 Score = 100,
                 Text = te.SearchText,
                 TermbaseName = _resourceProvider.GetTermbaseDisplayName(projectTermbases, te.TermbaseId)
@@ -45,7 +45,7 @@ namespace Garletor.MultiTrans.TerminologyProvider.Services
             return termbaseEntries.Select(te => new SearchMarkupResultWithTermbaseName
             {
                 Id = te.Id,
-                Language = (ILanguage)te.Languages.Cast<ProviderEntryLanguage>().First(),
+                Language = te.Languages.Cast<ProviderEntryLanguage>().First(),
                 Score = 100,
                 Text = te.SearchText,
                 Positions = te.Positions,
@@ -55,8 +55,7 @@ namespace Garletor.MultiTrans.TerminologyProvider.Services
 
         public List<ITermbaseEntry> MapToCurrentSegmentTermbaseEntries(ParagraphResults results, string source, string target)
         {
-            var searchResultList = ExtractResults(results).OfType<TermBaseResult>().ToList();
-            return GetTermbaseEntries(searchResultList, source, target);
+            return GetTermbaseEntries(ExtractResults(results).OfType<TermBaseResult>().ToList(), source, target);
         }
 
         /// <summary>

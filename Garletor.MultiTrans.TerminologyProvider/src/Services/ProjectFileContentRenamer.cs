@@ -170,9 +170,7 @@ namespace Garletor.MultiTrans.TerminologyProvider.Services
         /// <returns></returns>
         private string UpdateContent(string content)
         {
-            content = content.Replace(_findText, _replaceWith);
-
-            return content;
+            return content.Replace(_findText, _replaceWith);
         }
 
         /// <summary>

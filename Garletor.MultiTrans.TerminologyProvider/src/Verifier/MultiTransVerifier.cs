@@ -105,11 +105,11 @@ namespace Garletor.MultiTrans.TerminologyProvider.Verifier
             }
 
             var verifierDictionary = GetVerifiers(sharedSettings);
-            var xliffAiTvEnabled = verifierDictionary.ContainsKey(SettingsId) && verifierDictionary[SettingsId];
+            var verifierEnabled = verifierDictionary.ContainsKey(SettingsId) && verifierDictionary[SettingsId];
 
             var anyMTTbEnabled = IsMultiTransTermbaseEnabled(project);
             
-            return xliffAiTvEnabled && anyMTTbEnabled;
+            return verifierEnabled && anyMTTbEnabled;
         }
 
         public bool Enabled { get; private set; }
@@ -378,9 +378,9 @@ namespace Garletor.MultiTrans.TerminologyProvider.Verifier
             var identityLocator = new IdentityLocator("MultiTransTerminologyProviderIdentityCredentials");
 
             var identityPath = identityLocator.GetPath();
-            var identity = new EncryptedDisk<Identity>(identityPath);
+            var identityCache = new EncryptedDisk<Identity>(identityPath);
 
-            return new SessionConnection(identity, ConnectionType.Terminology);
+            return new SessionConnection(identityCache, ConnectionType.Terminology);
         }
 
         private void SetTerminologyService()
@@ -399,11 +399,11 @@ namespace Garletor.MultiTrans.TerminologyProvider.Verifier
         /// </summary>
         private bool SetConnection()
         {
-            var uristring = GetTermbaseUri(_currentProject);
+            var termbaseUri = GetTermbaseUri(_currentProject);
 
             _connection = GetConnection();
 
-            if (!_connection.EnsureLoggedIn(uristring, ApplicationInstance.TerminologyCredentials, true))
+            if (!_connection.EnsureLoggedIn(termbaseUri, ApplicationInstance.TerminologyCredentials, true))
             {
                 Enabled = false;
                 return false;

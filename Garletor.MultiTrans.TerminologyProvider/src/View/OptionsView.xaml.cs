@@ -28,16 +28,16 @@ namespace Garletor.MultiTrans.TerminologyProvider.View
         {
             InitializeComponent();
             // hide the min/max buttons once we get the window handle
-            SourceInitialized += MainWindow_SourceInitialized;
+            SourceInitialized += OptionsView_SourceInitialized;
         }
 
         /// <summary>
         /// Runs once, since the HWND exists only after SourceInitialized. It unsubscribes itself so
         /// it cannot run again.
         /// </summary>
-        private void MainWindow_SourceInitialized(object sender, EventArgs e)
+        private void OptionsView_SourceInitialized(object sender, EventArgs e)
         {
-            SourceInitialized-= MainWindow_SourceInitialized;
+            SourceInitialized-= OptionsView_SourceInitialized;
             _windowHandle = new System.Windows.Interop.WindowInteropHelper(this).Handle;
             DisableWindowButtons();
         }

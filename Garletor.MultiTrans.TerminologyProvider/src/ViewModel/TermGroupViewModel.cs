@@ -16,18 +16,18 @@ namespace Garletor.MultiTrans.TerminologyProvider.ViewModel
     {
         private readonly Language _sourceLanguage;
         private readonly Language[] _targetLanguages;
-        private readonly Language[] _nonTermbaseLanguages;
+        private readonly Language[] _nonProjectLanguages;
 
         private IServerTerm SourceTerm { get; set; }
 
         private readonly List<string> _orderedLanguageCodes = new List<string>();
 
-        public TermGroupViewModel(IServerTermGroup termGroup, Language sourceLanguage, Language[] targetLanguages, Language[] unsuportedLanguages)
+        public TermGroupViewModel(IServerTermGroup termGroup, Language sourceLanguage, Language[] targetLanguages, Language[] nonProjectLanguages)
         {
             DetailTranslations = new List<TermViewModel>();
             _sourceLanguage = sourceLanguage;
             _targetLanguages = targetLanguages;
-            _nonTermbaseLanguages = unsuportedLanguages;
+            _nonProjectLanguages = nonProjectLanguages;
             BuildLanguageOrder();
             Initialize(termGroup);
         }
@@ -57,7 +57,7 @@ namespace Garletor.MultiTrans.TerminologyProvider.ViewModel
 
             sort(_targetLanguages.ToList());
             // Sorts copies, so the callers' arrays keep their own order.
-            sort(_nonTermbaseLanguages.ToList());
+            sort(_nonProjectLanguages.ToList());
         }
 
         private void Initialize(IServerTermGroup termGroup)
@@ -98,7 +98,7 @@ namespace Garletor.MultiTrans.TerminologyProvider.ViewModel
             // Targets are tried before extra languages; since extra languages exclude the targets,
             // a code matches only one of the two.
             return _targetLanguages.FirstOrDefault(l => string.Equals(code, l.IsoAbbreviation))
-                 ?? _nonTermbaseLanguages.FirstOrDefault(l => string.Equals(code, l.IsoAbbreviation));
+                 ?? _nonProjectLanguages.FirstOrDefault(l => string.Equals(code, l.IsoAbbreviation));
         }
     }
 }

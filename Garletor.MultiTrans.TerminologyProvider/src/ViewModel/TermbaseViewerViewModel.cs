@@ -53,7 +53,7 @@ namespace Garletor.MultiTrans.TerminologyProvider.ViewModel
             // existing SourceTerms are reused.
             if(parentTermbase.ProjectTermbase.Id != _termbase.ProjectTermbase.Id)
             {
-                SetTermbase(parentTermbase as IMultiTransTermbase);
+                SetTermbase(parentTermbase);
             }
 
             if (termbaseEntry == null)

@@ -50,7 +50,7 @@ namespace Garletor.MultiTrans.TerminologyProvider.Verifier.Service
         public BridaVel.BasicTypes.Search.ParagraphResults SourceHits { get; private set; }
         public BridaVel.BasicTypes.Search.ParagraphResults TargetHits { get; private set; }
 
-        public void Verify(ISegment sourceSegment, ISegment targetTarget, SegmentVisitor segmentVisitor)
+        public void Verify(ISegment sourceSegment, ISegment targetSegment, SegmentVisitor segmentVisitor)
         {
             // Cleared first so that after an early return callers see null, not the previous
             // segment's hits.
@@ -62,35 +62,35 @@ namespace Garletor.MultiTrans.TerminologyProvider.Verifier.Service
                 return;
             }
 
-            if (sourceSegment == null || targetTarget == null)
+            if (sourceSegment == null || targetSegment == null)
             {
                 return;
             }
 
             // Skips only when both source and target are locked.
-            if (_settings.IgnoreLockedContent && sourceSegment.Properties.IsLocked && targetTarget.Properties.IsLocked)
+            if (_settings.IgnoreLockedContent && sourceSegment.Properties.IsLocked && targetSegment.Properties.IsLocked)
             {
                 return;
             }
 
             // Are we supposed to skip this segment? (MatchRate dependent)
-            if (SkipSegment(targetTarget))
+            if (SkipSegment(targetSegment))
             {
                 return;
             }
 
             // Save state
             _originalSource = sourceSegment;
-            _originalTarget = targetTarget;
+            _originalTarget = targetSegment;
 
             // Check if there are any revisions for the segments
             segmentVisitor.VisitSegment(sourceSegment);
             _sourceHasRevisions = segmentVisitor.HasRevisions;
-            segmentVisitor.VisitSegment(targetTarget);
+            segmentVisitor.VisitSegment(targetSegment);
             _targetHasRevisions = segmentVisitor.HasRevisions;
 
             var source = GetSegmentText(sourceSegment);
-            var target = GetSegmentText(targetTarget);
+            var target = GetSegmentText(targetSegment);
 
             //  Skip segment if there is no source OR target text
             if (string.IsNullOrEmpty(source) || string.IsNullOrEmpty(target))
