@@ -59,11 +59,11 @@ namespace Garletor.MultiTrans.TranslationProvider
 
 			config.AddTarget("file", fileTarget);
 
-			// Step 4. Define rules
+			// Define rules
 			var rule1 = new LoggingRule("*", LogLevel.Debug, fileTarget);
 			config.LoggingRules.Add(rule1);
 
-			// Step 5. Activate the configuration
+			// Activate the configuration
 			LogManager.Configuration = config;
 
 			LogManager.GetCurrentClassLogger().Info("Plugin started");

@@ -152,24 +152,24 @@ namespace Garletor.MultiTrans.TranslationProvider
 
 				// One of the TP logins are used as a fallback
 
-				var transactionTool = GetIdentity(
+				var workflowIdentity = GetIdentity(
 					"MultiTransIdentityCredentials",
 					null,
 					out var identityCacheSearch);
 
-				if (transactionTool != null)
+				if (workflowIdentity != null)
 				{
-					UpdateIdentityCache(uri, transactionTool.Credentials, identityCache);
+					UpdateIdentityCache(uri, workflowIdentity.Credentials, identityCache);
 				}
 
-				var terminologyTool = GetIdentity(
+				var terminologyIdentity = GetIdentity(
 					"MultiTransTerminologyProviderIdentityCredentials",
 					null,
 					out identityCacheSearch);
 
-				if (terminologyTool != null)
+				if (terminologyIdentity != null)
 				{
-					UpdateIdentityCache(uri, terminologyTool.Credentials, identityCache);
+					UpdateIdentityCache(uri, terminologyIdentity.Credentials, identityCache);
 				}
 			}
 

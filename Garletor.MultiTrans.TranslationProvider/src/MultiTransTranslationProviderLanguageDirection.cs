@@ -198,10 +198,10 @@ namespace Garletor.MultiTrans.TranslationProvider
                 // converted one at a time even when searches overlap.
                 lock (_lock)
                 {
-                    var results2 = _translationResultsConverter.CreateSearchResult(settings, segment, result);
-                    if (results2 != null)
+                    var searchResult = _translationResultsConverter.CreateSearchResult(settings, segment, result);
+                    if (searchResult != null)
                     {
-                        results.Add(results2);
+                        results.Add(searchResult);
                     }
                 }
             }
@@ -228,12 +228,12 @@ namespace Garletor.MultiTrans.TranslationProvider
                     {
                         lock (_lock)
                         {
-                            var results2 =
+                            var searchResult =
                                 _translationResultsConverter.CreateConcordanceSearchResult(settings, segment, result);
 
-                            if (results2 != null)
+                            if (searchResult != null)
                             {
-                                results.Add(results2);
+                                results.Add(searchResult);
                             }
                         }
                     }

@@ -225,11 +225,11 @@ namespace Garletor.MultiTrans.TranslationProvider
                 // a provider of this type wins.
                 if (currentExtension?.Plugin?.Id?.Id != @"Garletor.MultiTrans.TranslationProvider")
                     continue;
-                var provider = (MultiTransTranslationProviderFactory)currentExtension.CreateInstance();
-                var instance = provider?.TranslationProvider as MultiTransTranslationProvider;
-                if (instance != null)
+                var factory = (MultiTransTranslationProviderFactory)currentExtension.CreateInstance();
+                var provider = factory?.TranslationProvider as MultiTransTranslationProvider;
+                if (provider != null)
                 {
-                    return instance;
+                    return provider;
                 }
             }
             return null;

@@ -19,8 +19,8 @@ namespace Garletor.MultiTrans.TranslationProvider.Services
 	{
 		public SearchResult CreateSearchResult(SearchSettings settings, Segment searchSegment, BridaVel.BasicTypes.Search.SearchResult searchResultSegment)
 		{
-			var matchedSegment = new TranslationUnit();
-			var segment = new Segment();
+			var translationUnit = new TranslationUnit();
+			var targetSegment = new Segment();
 			var searchResultSourceSegment = new Segment();
 			var textsTranslated = new List<SegmentElement>();
 			var textsSource = new List<SegmentElement>();
@@ -41,24 +41,24 @@ namespace Garletor.MultiTrans.TranslationProvider.Services
 			var materializedSourceSegmentString = new Text() { Value = sourceSegmentString };
 			textsSource.Add(materializedSourceSegmentString);
 
-			segment.Elements.AddRange(textsTranslated);
+			targetSegment.Elements.AddRange(textsTranslated);
 			searchResultSourceSegment.Elements.AddRange(textsSource);
 
-			matchedSegment.SourceSegment = searchResultSourceSegment;
-			matchedSegment.TargetSegment = segment;
+			translationUnit.SourceSegment = searchResultSourceSegment;
+			translationUnit.TargetSegment = targetSegment;
 			// The id comes from the unit's hash code with an empty Guid, so it identifies this
 			// object instance rather than a stored unit.
-			matchedSegment.ResourceId = new PersistentObjectToken(matchedSegment.GetHashCode(), Guid.Empty);
-			matchedSegment.Origin = TranslationUnitOrigin.TM;
+			translationUnit.ResourceId = new PersistentObjectToken(translationUnit.GetHashCode(), Guid.Empty);
+			translationUnit.Origin = TranslationUnitOrigin.TM;
 
 			// The score is derived from the server's tag score, not from comparing the texts.
-			var wpScore = CalculateScore(concreteResult, searchSegment.Culture);
+			var score = CalculateScore(concreteResult, searchSegment.Culture);
 
-			var matchedResult = new SearchResult(matchedSegment);
+			var matchedResult = new SearchResult(translationUnit);
 			
 			matchedResult.ScoringResult = new ScoringResult
 			{
-				BaseScore = wpScore,
+				BaseScore = score,
 			};
 
 			return matchedResult;
@@ -67,37 +67,37 @@ namespace Garletor.MultiTrans.TranslationProvider.Services
 		public SearchResult CreateConcordanceSearchResult(SearchSettings settings, Segment searchSegment, TermHit searchResultSegment)
 		{
 			var translationUnit = new TranslationUnit();
-			var firstSegment = new Segment();
-			var secondSegment = new Segment();
+			var targetSegment = new Segment();
+			var sourceSegment = new Segment();
 
-			var srcSegmentElements = new List<SegmentElement>();
-			var tgtSegmentElements = new List<SegmentElement>();
+			var targetSegmentElements = new List<SegmentElement>();
+			var sourceSegmentElements = new List<SegmentElement>();
 
-			var srcDecodedSegment = SmlText.getPlainText(settings.Mode == SearchMode.TargetConcordanceSearch ?
+			var decodedTargetString = SmlText.getPlainText(settings.Mode == SearchMode.TargetConcordanceSearch ?
 				searchResultSegment.SourceSegmentText : searchResultSegment.TargetSegmentText);
-
-			var displayRequiredSourceText = new Text()
-			{
-				Value = srcDecodedSegment
-			};
-			srcSegmentElements.Add(displayRequiredSourceText);
-
-			var decodedtargetString = SmlText.getPlainText(settings.Mode == SearchMode.TargetConcordanceSearch ? searchResultSegment.TargetSegmentText : searchResultSegment.SourceSegmentText);
 
 			var displayRequiredTargetText = new Text()
 			{
-				Value = decodedtargetString
+				Value = decodedTargetString
+			};
+			targetSegmentElements.Add(displayRequiredTargetText);
+
+			var decodedSourceString = SmlText.getPlainText(settings.Mode == SearchMode.TargetConcordanceSearch ? searchResultSegment.TargetSegmentText : searchResultSegment.SourceSegmentText);
+
+			var displayRequiredSourceText = new Text()
+			{
+				Value = decodedSourceString
 			};
 
-			tgtSegmentElements.Add(displayRequiredTargetText);
+			sourceSegmentElements.Add(displayRequiredSourceText);
 
-			firstSegment.Elements.AddRange(srcSegmentElements);
-			secondSegment.Elements.AddRange(tgtSegmentElements);
+			targetSegment.Elements.AddRange(targetSegmentElements);
+			sourceSegment.Elements.AddRange(sourceSegmentElements);
 
-			// The hit text selected into secondSegment becomes the source and firstSegment the
+			// The hit text selected into sourceSegment becomes the source and targetSegment the
 			// target, so each mode scores and highlights the side it searched.
-			translationUnit.SourceSegment = secondSegment;
-			translationUnit.TargetSegment = firstSegment;
+			translationUnit.SourceSegment = sourceSegment;
+			translationUnit.TargetSegment = targetSegment;
 
 			translationUnit.ResourceId = new PersistentObjectToken(translationUnit.GetHashCode(), Guid.Empty);
 			translationUnit.Origin = TranslationUnitOrigin.TM;
@@ -114,15 +114,15 @@ namespace Garletor.MultiTrans.TranslationProvider.Services
 			{
 				// source concordance
 				case SearchMode.ConcordanceSearch:
-					secondSegment.Tokens = GetSegmentTokens(secondSegment);
-					matchedResult.ScoringResult.MatchingConcordanceRanges = GetConcordanceSegmentRanges(searchSegment, secondSegment);
-					matchedResult.ScoringResult.BaseScore = CalculateConcordanceScore(searchSegment, secondSegment, baseScore);
+					sourceSegment.Tokens = GetSegmentTokens(sourceSegment);
+					matchedResult.ScoringResult.MatchingConcordanceRanges = GetConcordanceSegmentRanges(searchSegment, sourceSegment);
+					matchedResult.ScoringResult.BaseScore = CalculateConcordanceScore(searchSegment, sourceSegment, baseScore);
 					break;
 				// target concordance
 				case SearchMode.TargetConcordanceSearch:
-					firstSegment.Tokens = GetSegmentTokens(firstSegment);
-					matchedResult.ScoringResult.MatchingConcordanceRanges = GetConcordanceSegmentRanges(searchSegment, firstSegment);
-					matchedResult.ScoringResult.BaseScore = CalculateConcordanceScore(searchSegment, firstSegment, baseScore);
+					targetSegment.Tokens = GetSegmentTokens(targetSegment);
+					matchedResult.ScoringResult.MatchingConcordanceRanges = GetConcordanceSegmentRanges(searchSegment, targetSegment);
+					matchedResult.ScoringResult.BaseScore = CalculateConcordanceScore(searchSegment, targetSegment, baseScore);
 					break;
 			}
 			return matchedResult;
@@ -304,23 +304,23 @@ namespace Garletor.MultiTrans.TranslationProvider.Services
 		{
 			List<string> words = GetWordsFromText(searchSegment.ToPlain());
 			var ranges = new List<SegmentRange>();
-			foreach (var wordSort in words)
+			foreach (var searchWord in words)
 			{
-				if (string.IsNullOrEmpty(wordSort))
+				if (string.IsNullOrEmpty(searchWord))
 				{
 					continue;
 				}
 				// Range token numbers count only non-empty Text elements, so they line up with the
 				// tokens built by GetSegmentTokens.
 				var tokenNumber = 0;
-				var substrLength = wordSort.Length;
+				var substrLength = searchWord.Length;
 				var prevSegmentElementValue = string.Empty;
 				foreach (var segElem in matchedSegment.Elements)
 				{
 					if (segElem is Text text && !string.IsNullOrEmpty(text.Value))
 					{
 						//Gets the indexOf of where the words are similar
-						var indexOf = text.Value.IndexOf(wordSort, StringComparison.InvariantCultureIgnoreCase);
+						var indexOf = text.Value.IndexOf(searchWord, StringComparison.InvariantCultureIgnoreCase);
 						while (indexOf >= 0 && indexOf < text.Value.Length)
 						{
 							var customRange = new SegmentRange(tokenNumber, indexOf, indexOf + substrLength - 1);
@@ -350,8 +350,8 @@ namespace Garletor.MultiTrans.TranslationProvider.Services
 							// the element.
 							if (indexOf + substrLength < text.Value.Length)
 							{
-								var twoCharsAhead = Convert.ToChar(text.Value.Substring(indexOf + substrLength, 1));
-								if (!char.IsWhiteSpace(twoCharsAhead) && !char.IsPunctuation(twoCharsAhead))
+								var nextChar = Convert.ToChar(text.Value.Substring(indexOf + substrLength, 1));
+								if (!char.IsWhiteSpace(nextChar) && !char.IsPunctuation(nextChar))
 								{
 									foundFullWordEnd = false;
 								}
@@ -366,7 +366,7 @@ namespace Garletor.MultiTrans.TranslationProvider.Services
 							indexOf += substrLength;
 							if (indexOf < text.Value.Length)
 							{
-								indexOf = text.Value.IndexOf(wordSort, indexOf, StringComparison.InvariantCultureIgnoreCase);
+								indexOf = text.Value.IndexOf(searchWord, indexOf, StringComparison.InvariantCultureIgnoreCase);
 							}
 						}
 
