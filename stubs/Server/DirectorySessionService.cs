@@ -15,7 +15,7 @@ namespace MultiTrans.Server
     public class DirectorySessionService : IDirectorySessionService
     {
         public const int UnknownUser = 1;
-        public const int WrongPassword = 2;
+        public const int WrongPassword = (int)SecurityErrorCodes.SEC_LOGIN_FAILED;
 
         private readonly ServerData _data;
 
@@ -44,7 +44,7 @@ namespace MultiTrans.Server
             {
                 return new DirectorySession { ErrorCode = WrongPassword };
             }
-            return new DirectorySession { ErrorCode = 0, Token = _data.OpenSession(userName) };
+            return new DirectorySession { ErrorCode = (int)SecurityErrorCodes.SEC_NOERROR, Token = _data.OpenSession(userName) };
         }
 
         public void logoff(string token)

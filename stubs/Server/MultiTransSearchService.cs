@@ -9,6 +9,7 @@ using BridaVel.BasicTypes.Search;
 using BridaVel.BasicTypes.Segmentation;
 using BridaVel.Services.MultiTrans.Contracts;
 using BridaVel.Services.TextBase.Search.Contracts;
+using BridaVel.Utilities.CSharp.Common.Algorithms;
 
 namespace MultiTrans.Server
 {
@@ -174,8 +175,8 @@ namespace MultiTrans.Server
             {
                 var sourceText = ServerData.SegmentText(segment, source);
                 var targetText = ServerData.SegmentText(segment, target);
-                var score = sourceText != null && targetText != null ? TextTools.Compare(TextTools.Words(sourceText), words, comparer) : 0;
-                if (score > 0 && score >= tmOptions.fuzzyFactor)
+                var score = sourceText != null && targetText != null ? TextTools.Compare(TextTools.Words(sourceText), words, comparer) : EditDistance.NormalizedDistinctMatch;
+                if (score > EditDistance.NormalizedDistinctMatch && score >= tmOptions.fuzzyFactor)
                 {
                     // The client reads the translation, the matched source and the score.
                     sentenceResults.add(new TextBaseResult(0, 0, targetText, true, 0, null, 0, false, false, null, null, 0, score,

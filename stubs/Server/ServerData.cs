@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.ServiceModel;
+using BridaVel.BasicTypes.TermBase;
 using BridaVel.Utilities.CSharp.Common.SecurityServices;
 using Newtonsoft.Json;
 
@@ -192,7 +193,7 @@ namespace MultiTrans.Server
         public static int StatusCode(string status)
         {
             var index = Array.FindIndex(StatusNames, s => string.Equals(s, status, StringComparison.OrdinalIgnoreCase));
-            return index < 0 ? 0 : index;
+            return index < 0 ? Tags.Accepted : index;
         }
 
         /// <summary>

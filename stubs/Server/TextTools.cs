@@ -84,8 +84,7 @@ namespace MultiTrans.Server
         /// </summary>
         public static float Compare(IList<Word> stored, IList<Word> searched, StringComparer comparer)
         {
-            var distance = EditDistance.Between(stored.Select(w => w.Text).ToList(), searched.Select(w => w.Text).ToList(), comparer);
-            return EditDistance.Normalize(distance, stored.Count, searched.Count);
+            return EditDistance.Normalize(EditDistance.Between(stored.Select(w => w.Text).ToList(), searched.Select(w => w.Text).ToList(), comparer), stored.Count, searched.Count);
         }
 
         /// <summary>
