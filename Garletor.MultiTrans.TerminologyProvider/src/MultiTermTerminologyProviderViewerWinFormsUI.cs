@@ -33,7 +33,7 @@ namespace Garletor.MultiTrans.TerminologyProvider
 
         public bool SupportsTerminologyProviderUri(Uri terminologyProviderUri)
         {
-            return terminologyProviderUri != null && string.Equals(terminologyProviderUri.Scheme, "multitrans", StringComparison.OrdinalIgnoreCase);
+            return MultiTransTerminologyProviderFactory.SupportsUri(terminologyProviderUri);
         }
 
         public void JumpToTerm(IEntry entry)

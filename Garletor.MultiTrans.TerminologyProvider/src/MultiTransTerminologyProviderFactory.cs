@@ -46,7 +46,12 @@ namespace Garletor.MultiTrans.TerminologyProvider
 
         public ITerminologyProvider TerminologyProvider => _terminologyProvider;
 
-        public bool SupportsTerminologyProviderUri(Uri terminologyProviderUri)
+        public bool SupportsTerminologyProviderUri(Uri terminologyProviderUri) => SupportsUri(terminologyProviderUri);
+
+        /// <summary>
+        /// The provider's URIs are the multitrans:// ones; the UIs answer with the same test.
+        /// </summary>
+        internal static bool SupportsUri(Uri terminologyProviderUri)
         {
             return terminologyProviderUri != null && string.Equals(terminologyProviderUri.Scheme, "multitrans", StringComparison.OrdinalIgnoreCase);
         }

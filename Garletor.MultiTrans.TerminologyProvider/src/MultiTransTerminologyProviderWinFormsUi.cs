@@ -32,7 +32,7 @@ namespace Garletor.MultiTrans.TerminologyProvider
     {
         public bool SupportsTerminologyProviderUri(Uri terminologyProviderUri)
         {
-            return terminologyProviderUri != null && string.Equals(terminologyProviderUri.Scheme, "multitrans", StringComparison.OrdinalIgnoreCase);
+            return MultiTransTerminologyProviderFactory.SupportsUri(terminologyProviderUri);
         }
 
         public Uri TerminologyProviderUri { get; private set; }
