@@ -26,6 +26,11 @@ namespace Garletor.MultiTrans.TranslationProvider
 		/// </summary>
 		private readonly IProject _project;
 
+		/// <summary>
+		/// The TM choice while no project is open or selected; SerializeState hands it to the host.
+		/// </summary>
+		private readonly MultiTransTranslationProviderSettings _ownSettings = new MultiTransTranslationProviderSettings();
+
 		private readonly string _translationProviderState;
 		private ProviderStatusInfo _statusInfo;
 		private MultiTransTranslationProviderLanguageDirection _languageDirectionProvider;
@@ -53,7 +58,7 @@ namespace Garletor.MultiTrans.TranslationProvider
 			// get the translation memories 
 			var projectsController = ApplicationHost<GarletorTradosStudioApplication>.Application.GetController<ProjectsController>();
 			// Falls back to the first selected project when none is open; if neither exists the
-			// settings calls below have no project to use.
+			// settings calls below use the provider's own settings.
 			_project = projectsController.CurrentProject ?? projectsController.SelectedProjects.FirstOrDefault();
 
 			// Reading the IDs and then saving them writes the JSON provider state into the project
@@ -72,9 +77,9 @@ namespace Garletor.MultiTrans.TranslationProvider
 		public MultiTransTranslationProviderSettings GetSettings()
 		{
 			// The group is created with its defaults when the project does not yet hold it.
-			return _project
+			return _project?
 				.GetSettings()
-				.GetSettingsGroup<MultiTransTranslationProviderSettings>();
+				.GetSettingsGroup<MultiTransTranslationProviderSettings>() ?? _ownSettings;
 		}
 
 		/// <summary>
@@ -84,12 +89,14 @@ namespace Garletor.MultiTrans.TranslationProvider
 		/// <param name="textBaseIds"></param>
 		public void SaveSettings(List<int> teamServerIds, List<int> textBaseIds)
 		{
-			var settingsBundle = _project.GetSettings();
+			var settingsBundle = _project?.GetSettings();
 
-			var options = settingsBundle.GetSettingsGroup<MultiTransTranslationProviderSettings>();
+			var options = settingsBundle?.GetSettingsGroup<MultiTransTranslationProviderSettings>() ?? _ownSettings;
 
 			options.TeamServers.Value = teamServerIds;
 			options.TextBases.Value = textBaseIds;
+
+			if (_project == null) return;
 
 			// Only file-based projects are saved to disk here; other project types get the
 			// in-memory update alone.
@@ -247,13 +254,13 @@ namespace Garletor.MultiTrans.TranslationProvider
 		/// <param name="textBaseIds"></param>
 		private void GetTranslationMemoryIds(out List<int> teamServerIds, out List<int> textBaseIds)
 		{
-			var bundle = _project.GetSettings();
+			var bundle = _project?.GetSettings();
 
 			// Checked before GetSettingsGroup, which may create the group and would make it look
 			// present.
-			var settingsExist = bundle.ContainsSettingsGroup(nameof(MultiTransTranslationProviderSettings));
+			var settingsExist = bundle?.ContainsSettingsGroup(nameof(MultiTransTranslationProviderSettings)) == true;
 
-			var settings = bundle.GetSettingsGroup<MultiTransTranslationProviderSettings>();
+			var settings = bundle?.GetSettingsGroup<MultiTransTranslationProviderSettings>() ?? _ownSettings;
 
 			teamServerIds = settings.TeamServers?.Value ?? new List<int>();
 

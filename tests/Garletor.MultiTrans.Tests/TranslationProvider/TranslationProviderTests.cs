@@ -131,6 +131,24 @@ namespace Garletor.MultiTrans.Tests.TranslationProvider
         }
 
         /// <summary>
+        /// With no project open or selected the provider is still made, and keeps its state's TM
+        /// choice.
+        /// </summary>
+        [Fact]
+        public void ProviderWithoutAProjectKeepsTheTmChoiceOfItsState()
+        {
+            Program.Start();
+            var options = Options();
+            Program.Application.GetController<ProjectsController>().Close(Program.OpenProject(options));
+            var uri = TranslationCommands.ProviderUri(options);
+            const string state = "{\"TextBaseIds\":[2],\"TeamServerIds\":[3]}";
+
+            var provider = (MultiTransTranslationProvider)TranslationCommands.Factory(uri).CreateTranslationProvider(uri, state, TranslationCommands.CredentialStore(options));
+
+            Assert.Equal(state, provider.SerializeState());
+        }
+
+        /// <summary>
         /// The factory signs in with showLoginDialog true, so a wrong password reaches the WPF login
         /// dialog, which does not run under Mono: the part that runs is the passive sign-in with the
         /// stored credentials failing, and SessionConnection.Login throwing as its comment says.
