@@ -69,8 +69,8 @@ namespace Garletor.MultiTrans.TerminologyProvider.Cache
     public Language[] TargetLanguages { get; private set; }
 
     /// <summary>
-    /// Adds to Termbases without clearing it, so a second call appends duplicates. Returns null on
-    /// an empty server list, and throws on a null one.
+    /// Fills Termbases anew from the server list. Returns null on an empty server list, and throws
+    /// on a null one.
     /// </summary>
     public List<IMultiTransTermbase> FilterTermbases(List<IServerTermbase> allServerTermbases)
     {
@@ -82,6 +82,7 @@ namespace Garletor.MultiTrans.TerminologyProvider.Cache
 
       CanRetrieveServerTermbases = true;
 
+      Termbases.Clear();
       foreach (var projectTermbase in ProjectTermbases)
       {
         // A project termbase with no server match still gets an entry, with a null server
@@ -110,8 +111,8 @@ namespace Garletor.MultiTrans.TerminologyProvider.Cache
     public IServerLanguage GetSourceLanguage(IMultiTransTermbase termbase)
     {
       // Matches on exact code equality. Returns null when the termbase has no server languages for
-      // the source language, and throws if ServerLanguages itself is null.
-      var srcLangFromTb = termbase.ServerLanguages.FirstOrDefault(lang => lang.Code == SourceLanguage.IsoAbbreviation);
+      // the source language, or none at all.
+      var srcLangFromTb = termbase.ServerLanguages?.FirstOrDefault(lang => lang.Code == SourceLanguage.IsoAbbreviation);
       NLog.LogManager.GetCurrentClassLogger().Info($" > GetSourceLanguage for {termbase.Name}; retrieved '{srcLangFromTb?.Code ?? "<NULL>"}'");
       return srcLangFromTb;
     }

@@ -4,6 +4,8 @@ using Garletor.Core.PluginFramework;
 using Garletor.FileTypeSupport.Framework.Bilingual;
 using Garletor.FileTypeSupport.Framework.BilingualApi;
 using Garletor.MultiTrans.Tests.Server;
+using Garletor.MultiTrans.Integration.Core.Interfaces;
+using Garletor.MultiTrans.Integration.Core.Services.Providers.Terminology.Settings;
 using Garletor.MultiTrans.TerminologyProvider;
 using Garletor.MultiTrans.TerminologyProvider.Model;
 using Garletor.MultiTrans.TerminologyProvider.Services;
@@ -16,6 +18,7 @@ using Garletor.Verification.Api;
 using HostExample;
 using MultiTrans.Server;
 using Program = HostExample.Program;
+using ProjectData = Garletor.MultiTrans.TerminologyProvider.Cache.ProjectData;
 using Xunit;
 
 namespace Garletor.MultiTrans.Tests.TerminologyProvider
@@ -130,6 +133,24 @@ namespace Garletor.MultiTrans.Tests.TerminologyProvider
             {
                 _fixture.Server.Data.TermBases.Remove(termbase);
             }
+        }
+
+        /// <summary>
+        /// Project data matched again, as after a new sign-in, holds each project termbase once; one
+        /// that the server list lacks has no source language.
+        /// </summary>
+        [Fact]
+        public void ProjectDataMatchedAgainHoldsEachTermbaseOnce()
+        {
+            var provider = Provider(Options());
+            var session = provider.Connection.ClientSession;
+            var data = new ProjectData(provider).Get();
+            var serverTermbases = session.GetTermBases().Select(tb => (IServerTermbase)new ServerTermbase(tb, session.GetTermBaseLanguages(tb))).ToList();
+
+            data.FilterTermbases(serverTermbases);
+
+            Assert.Single(data.FilterTermbases(serverTermbases));
+            Assert.Null(data.GetSourceLanguage(Assert.Single(data.FilterTermbases(serverTermbases.Where(tb => tb.Id != 1).ToList()))));
         }
 
         [Fact]
