@@ -8,11 +8,13 @@ using Garletor.Desktop.IntegrationApi.Interfaces;
 using Garletor.LanguagePlatform.TranslationMemoryApi;
 using Garletor.MultiTrans.Integration;
 using Garletor.MultiTrans.Integration.Actions;
+using Garletor.MultiTrans.Integration.Core;
 using Garletor.MultiTrans.Integration.Core.Constants;
 using Garletor.MultiTrans.Integration.Core.Events;
 using Garletor.MultiTrans.Integration.Core.Identity;
 using Garletor.MultiTrans.Integration.Core.Interfaces;
 using Garletor.MultiTrans.Integration.Core.Services.Workflow;
+using Garletor.MultiTrans.Integration.Core.Services.Workflow.Server;
 using Garletor.MultiTrans.Integration.Jobs;
 using Garletor.MultiTrans.Integration.ViewModel;
 using Garletor.MultiTrans.Tests.Server;
@@ -106,6 +108,40 @@ namespace Garletor.MultiTrans.Tests.Workflow
 
             Assert.False(finished.Success);
             Assert.Equal("The task has no package to download.", finished.Result);
+        }
+
+        [Fact]
+        public async System.Threading.Tasks.Task DownloadFailsPlainlyOnAnErrorWithNoBody()
+        {
+            var connection = (IRestConnection)SignedInController().Connection;
+            var domain = RestUtils.FlowApiDomain;
+            var listener = new System.Net.HttpListener();
+            listener.Prefixes.Add("http://localhost:8086/");
+            listener.Start();
+            try
+            {
+                RestUtils.FlowApiDomain = "http://localhost:8086/";
+                // The token's sign-in, then the download itself.
+                var answered = System.Threading.Tasks.Task.Run(() =>
+                {
+                    for (var i = 0; i < 2; i++)
+                    {
+                        var context = listener.GetContext();
+                        context.Response.StatusCode = 502;
+                        context.Response.Close();
+                    }
+                });
+
+                var response = await new WorkflowService(connection).GetPackage("1001", Path.GetTempPath());
+
+                Assert.Equal((false, StringResources.GenericError), (response.IsSuccesful, response.Response));
+                await answered;
+            }
+            finally
+            {
+                RestUtils.FlowApiDomain = domain;
+                listener.Close();
+            }
         }
 
         [Fact]

@@ -174,7 +174,7 @@ namespace Garletor.MultiTrans.Integration.Core.Services.Workflow
             // error reply.
             using (var httpResponse = await client.GetAsync(fullQuery, HttpCompletionOption.ResponseHeadersRead))
             {
-                if (httpResponse.Content.Headers.ContentType.MediaType.Equals(new MediaTypeHeaderValue("application/octet-stream").MediaType))
+                if (httpResponse.Content.Headers.ContentType?.MediaType.Equals(new MediaTypeHeaderValue("application/octet-stream").MediaType) == true)
                 {
                     var data = await httpResponse.Content?.ReadAsByteArrayAsync();
 
