@@ -353,17 +353,22 @@ namespace BridaVel.Utilities.CSharp.Common.Collections
             }
             else
             {
+                // An item stored under the same key1 is replaced, and its old key3 entry dropped.
+                TValue replacedValue;
+                bool replaces = base.TryGetValue(this.Key1Accessor(item), out replacedValue);
                 this.mDictionary[key3] = item;
                 try
                 {
-                    // When key3 is new, base.Add is used rather than an override, so a duplicate
-                    // key1 or key2 throws and the key3 entry is removed again.
-                    base.Add(item);
+                    base.AddOverrideExisting(item);
                 }
                 catch
                 {
                     this.mDictionary.Remove(key3);
                     throw;
+                }
+                if (replaces)
+                {
+                    this.mDictionary.Remove(this.Key3Accessor(replacedValue));
                 }
             }
         }
